@@ -15,13 +15,14 @@ namespace RegisterMapTypes
     {
         Normal,
         Test,
-        Internal
+        Internal,
+        FACTORY_TEST
     }
 
     public enum AddressWidth
     {
-        OneByte,
-        TwoBytes
+        EightBit,
+        SixteenBit
     }
 
     public enum WriteAccessRestriction

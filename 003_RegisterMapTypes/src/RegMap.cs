@@ -82,7 +82,7 @@ namespace RegisterMapTypes
         /// Every file is parsed before the resources, because wildcard exclusions are expanded
         /// against the bit fields already loaded.
         /// </summary>
-        public RegMap(List<string> pdpFiles, bool UseCustomerFacingNames = true, RegMapResources resources = null, List<int> testRegisters = null)
+        public RegMap(List<string> pdpFiles, bool UseCustomerFacingNames = true, RegMapResources resources = null, List<int> TestRegisters = null)
         {
             pdpFiles.ForEach(x => AddPDPXMLFile(x, UseCustomerFacingNames));
             if (resources != null)
@@ -92,12 +92,12 @@ namespace RegisterMapTypes
                 ReadRegisterConditions = resources.ReadRegisterConditions;
                 RegistersToSkipInBatchWrite = resources.RegistersToSkipInBatchWrite;
             }
-            if (testRegisters != null)
+            if (TestRegisters != null)
             {
                 // The requested list is kept so ReplacePDPXMLFile can refilter it against the new
                 // addresses; addresses absent from the map are dropped.
-                testRegisterRange = testRegisters;
-                testRegisterAddresses = testRegisters.Where(x => AllRegisterAddresses.Contains(x)).ToList();
+                testRegisterRange = TestRegisters;
+                testRegisterAddresses = TestRegisters.Where(x => AllRegisterAddresses.Contains(x)).ToList();
             }
             else
             {
