@@ -88,7 +88,7 @@ namespace CommManager
                 {
                     activeDriver = VirtualDriver;
                 }
-                return _activeDriver.ActiveInterface;
+                return activeDriver.ActiveInterface;
             }
         }
         private readonly List<ICommDriver> commDrivers;
@@ -264,7 +264,7 @@ namespace CommManager
         {
             // When the active board disappears, the reported type and serial are reset to Virtual,
             // matching the fallback that register access now uses.
-            if (ActiveInterface == null)
+            if (_activeDriver.ActiveInterface == null)
             {
                 ActiveInterfaceType = CommInterfaceType.Virtual;
                 ActiveInterfaceSerialNumber = null;

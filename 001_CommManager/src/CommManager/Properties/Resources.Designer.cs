@@ -48,27 +48,9 @@ namespace CommManager.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to # Registers are written as chip address, register address, and data byte. 
-        ///# Registers are written as chip address, register address, and data byte. 
-        ///# The AUDint2&apos;s 16 registers are
-        ///280,	0x000,	0x00
-        ///281,	0x001,	0x00
-        ///282,	0x002,	0x00
-        ///283,	0x003,	0x00
-        ///284,	0x004,	0x00
-        ///285,	0x005,	0x00
-        ///286,	0x006,	0x00
-        ///287,	0x007,	0x00
-        ///288,	0x008,	0x00
-        ///289,	0x009,	0x00
-        ///290,	0x00A,	0x00
-        ///291,	0x00B,	0x00
-        ///292,	0x00C,	0x00
-        ///293,	0x00D,	0x00
-        ///294,	0x00E,	0x00
-        ///295,	0x00F,	0x00
-        ///
-        ///TLV320ADC3xxx .. TEXT was truncated.
+        ///   Looks up a localized string similar to &lt;?xml version=&quot;1.0&quot; encoding=&quot;utf-8&quot;?&gt;
+        ///&lt;spirit:component xmlns:spirit=&quot;http://www.spiritconsortium.org/XMLSchema/SPIRIT/1685-2009&quot; xmlns:evk=&quot;urn:evkit:regmap&quot;&gt;
+        ///  &lt;spirit:vendor&gt;evkit&lt;/spirit:vendor&gt;&lt;spirit:library&gt;regmap&lt;/spirit:library&gt;&lt;spirit:name&gt;AUDINT2_9_14_21&lt;/spirit:name&gt;&lt;spirit:version&gt;1.0&lt;/spirit:version&gt; [rest of string was truncated]&quot;;.
         /// </summary>
         internal static string AUDINT2_9_14_21 {
             get {
@@ -106,22 +88,9 @@ namespace CommManager.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to # List of default (not reset) values for registers on switchboard that AUDInt controls.
-        ///# List of default (not reset) values for registers on switchboard that AUDInt controls.
-        ///# The first column is the address to write to.
-        ///# Set the last column to to &quot;0&quot; to do nothing for that register.
-        ///# 
-        ///# TLV320ADC3xxx register map that stipped out the unnecessary columns
-        ///# Adapted from TLV320ADC3101IRHBT
-        ///
-        ///# TLV320ADC3xxx device register table
-        ///# 
-        ///# PageNo = BOOK x80 + BOOK x00 + Page x00
-        ///
-        ///#
-        ///# Register            Address    Bits    Register Name         Symbol                      
-        ///#
-        ///# Page 0 / Register 0: P [rest of string was truncated]&quot;;.
+        ///   Looks up a localized string similar to &lt;?xml version=&quot;1.0&quot; encoding=&quot;utf-8&quot;?&gt;
+        ///&lt;spirit:component xmlns:spirit=&quot;http://www.spiritconsortium.org/XMLSchema/SPIRIT/1685-2009&quot; xmlns:evk=&quot;urn:evkit:regmap&quot;&gt;
+        ///  &lt;spirit:vendor&gt;evkit&lt;/spirit:vendor&gt;&lt;spirit:library&gt;regmap&lt;/spirit:library&gt;&lt;spirit:name&gt;AUDINT4_7_19_22&lt;/spirit:name&gt;&lt;spirit:version&gt;1.0&lt;/spirit:version&gt; [rest of string was truncated]&quot;;.
         /// </summary>
         internal static string AUDINT4_7_19_22 {
             get {
@@ -130,21 +99,9 @@ namespace CommManager.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to ADDR_REMAP_EN, 256, 00
-        ///ADDR_SHIFT_LB, 259, 00
-        ///ADDR_SHIFT_HB, 260, 00
-        ///ADDR_VALID_LB, 263, 00
-        ///ADDR_VALID_HB, 262, 00
-        ///RESET_REQUEST_LB, 269, 00
-        ///RESET_REQUEST_HB, 268, 00
-        ///HOST_CONFIG_RESET, 274, 00
-        ///HOST_CONFIG_FINISHED, 275, 00
-        ///KEEPALIVE_COUNT, 282, 00
-        ///SYSCLK_RESET, 283, 00
-        ///DUT_DCDC_PGOOD_MON, 292, 00
-        ///SWM_ID_LOW, 293, 00
-        ///SWM_ID_HIGH, 294, 00
-        ///PCB.. TEXT was truncated.
+        ///   Looks up a localized string similar to &lt;?xml version=&quot;1.0&quot; encoding=&quot;utf-8&quot;?&gt;
+        ///&lt;spirit:component xmlns:spirit=&quot;http://www.spiritconsortium.org/XMLSchema/SPIRIT/1685-2009&quot; xmlns:evk=&quot;urn:evkit:regmap&quot;&gt;
+        ///  &lt;spirit:vendor&gt;evkit&lt;/spirit:vendor&gt;&lt;spirit:library&gt;regmap&lt;/spirit:library&gt;&lt;spirit:name&gt;SW_Master_11_29_22&lt;/spirit:name&gt;&lt;spirit:version&gt;1.0&lt;/spirit:version&gt; [rest of string was truncated]&quot;;.
         /// </summary>
         internal static string SW_Master_11_29_22 {
             get {
