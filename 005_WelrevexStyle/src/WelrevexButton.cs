@@ -396,16 +396,15 @@ namespace WelrevexStyle
 
         protected override void OnKeyUp(KeyEventArgs kevent)
         {
-            // Any key release while pressed raises the click. It goes through OnClick, so a
+            // ButtonBase.OnKeyUp raises the click for Space. It goes through OnClick, so a
             // restricted button still raises no click.
             if (pressed)
             {
                 pressed = false;
-                OnClick(EventArgs.Empty);
                 Invalidate();
             }
 
-            base.OnKeyDown(kevent);
+            base.OnKeyUp(kevent);
         }
 
         /// <summary>
