@@ -436,7 +436,7 @@ namespace EVKitGUILibrary
                     // The DUT space gets no suffix.
                     switch (registerSpace)
                     {
-                        case RegisterSpace.SW_Manager:
+                        case RegisterSpace.SWMaster:
                             spaceName = " [SW Manager]";
                             break;
                         case RegisterSpace.AUDINT:

@@ -309,7 +309,7 @@ namespace EVKitGUILibrary
                 int offset = ((BitField)bitField).Offset;
                 int mask = ~(((int)Math.Pow(2, ((BitField)bitField).Width) - 1) << offset);
 
-                Comm_ReadByteAndLog(RegisterSpace.AUDINT_REGISTER, address, out byte registerValue, 0xFF);
+                Comm_ReadByteAndLog(RegisterSpace.DUT, address, out byte registerValue, 0xFF);
 
                 conditionEnables[condition.BitFieldName] = new ValueTuple<int, byte>(address, (byte)((registerValue & mask) + (condition.ActiveValue << offset)));
                 conditionActuals[condition.BitFieldName] = new ValueTuple<int, byte>(address, registerValue);
@@ -421,7 +421,7 @@ namespace EVKitGUILibrary
                 return;
 
             DUTRegMap.SetRegister(RevIDAddress, newRevID);
-            registerMapForms?.Where(x => x.RegisterSpace == RegisterSpace.AUDINT_REGISTER).ToList().ForEach(x => x.UpdateRegisterValue(RevIDAddress));
+            registerMapForms?.Where(x => x.RegisterSpace == RegisterSpace.DUT).ToList().ForEach(x => x.UpdateRegisterValue(RevIDAddress));
 
             blockDiagramForm?.SetAddrLabel(comboBoxActiveDeviceAddress.SelectedItem.ToString());
 
@@ -432,7 +432,7 @@ namespace EVKitGUILibrary
             if (displayedREVID != newRevID)
             {
                 displayedREVID = newRevID;
-                RedrawRegMap(RegisterSpace.AUDINT_REGISTER);
+                RedrawRegMap(RegisterSpace.DUT);
                 buttonReadAll_Click(this, EventArgs.Empty);
             }
         }
@@ -448,7 +448,7 @@ namespace EVKitGUILibrary
                     // IndexOf gives the first match, so when two IDs have equal byte values, both
                     // are stored at the first ID address.
                     DUTRegMap.SetRegister(DevIDAddresses[devIDs.IndexOf(id)], id);
-                    registerMapForms?.Where(x => x.RegisterSpace == RegisterSpace.AUDINT_REGISTER).ToList().ForEach(x => x.UpdateRegisterValue(DevIDAddresses[devIDs.IndexOf(id)]));
+                    registerMapForms?.Where(x => x.RegisterSpace == RegisterSpace.DUT).ToList().ForEach(x => x.UpdateRegisterValue(DevIDAddresses[devIDs.IndexOf(id)]));
                 }
             }
         }
@@ -468,7 +468,7 @@ namespace EVKitGUILibrary
             // A RevIDAddress of -1 marks a device with no revision register, and 0xFF then stands
             // for an unknown revision.
             if (RevIDAddress != -1)
-                Comm_ReadByteAndLog(RegisterSpace.AUDINT_REGISTER, RevIDAddress, out revID, 0xFF);
+                Comm_ReadByteAndLog(RegisterSpace.DUT, RevIDAddress, out revID, 0xFF);
             else
                 revID = 0xFF;
             
@@ -497,7 +497,7 @@ namespace EVKitGUILibrary
                 // ID address entries of 0xFF are skipped and produce no byte.
                 if (devIDaddr != 0xFF)
                 {
-                    Comm_ReadByteAndLog(RegisterSpace.AUDINT_REGISTER, devIDaddr, out byte id, 0xFF);
+                    Comm_ReadByteAndLog(RegisterSpace.DUT, devIDaddr, out byte id, 0xFF);
 
                     #region Build shared local UninitDict dictionary containing UNINITIALIZED conditions on program start
                     // Each call appends to the list already stored for devAddr, so repeated reads
@@ -672,7 +672,7 @@ namespace EVKitGUILibrary
             foreach (byte i2cAddress in ValidDUTAddresses)
             {
                 // validate new devices present
-                if (commManager.DevicePresent(RegisterSpace.AUDINT_REGISTER, i2cAddress) == true)
+                if (commManager.DevicePresent(RegisterSpace.DUT, i2cAddress) == true)
                 {
                     comboBoxActiveDeviceAddress.Items.Add("0x" + i2cAddress.ToString("X2"));
                 }
@@ -702,7 +702,7 @@ namespace EVKitGUILibrary
         {
             // Only the AUDINT_4 interface takes an MCLK frequency, and other interfaces ignore the
             // change.
-            if (commManager.ActiveInterfaceType == CommInterfaceType.AUDINT_4)
+            if (commManager.ActiveInterfaceType == CommInterfaceType.AUDINT4)
                 commManager.AUDINT4.SetMclkFrequency(frequency, ref frequency);
         }
         private void RegMap_RegisterChanged(object sender, RegisterChangedEventArgs e)

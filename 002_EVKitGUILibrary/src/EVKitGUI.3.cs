@@ -104,9 +104,6 @@ namespace EVKitGUILibrary
                 // Track unique affected register addresses
                 var regAddressesUnique = bitField.RegisterAddresses.Where(x => !regAddresses.Contains(x));
                 regAddresses.AddRange(regAddressesUnique);
-                // Values are taken from the local map before the hardware read below, so callers
-                // get the values as they stood before this read, not the freshly read ones.
-                values.Add(new BitFieldNameValuePair(name, (int)bitField.Value));
             }
             // Sorted so the block read goes out in address order regardless of the order the names
             // were requested in.
@@ -122,6 +119,8 @@ namespace EVKitGUILibrary
                 // Update each register tab's values
                 registerMapForms?.Where(x => x.RegisterSpace == registerSpace).ToList().ForEach(x => x.UpdateRegisterValue(Address));
             }
+            // Values are taken from the map after the read, so callers get the freshly read ones.
+            values.AddRange(names.Select(x => new BitFieldNameValuePair(x, (int)RegMaps[registerSpace].BitFields[x].Value)));
 
             return true;
         }
@@ -214,8 +213,8 @@ namespace EVKitGUILibrary
             //Update devices found in the Interface menu to match devices in commManager
             UpdateInterfaceMenu();
 
-            RedrawRegMap(RegisterSpace.PrimarySPI);
-            RedrawRegMap(RegisterSpace.SecondaryI2C);
+            RedrawRegMap(RegisterSpace.AUDINT);
+            RedrawRegMap(RegisterSpace.SWMaster);
 
             //If there is no interface connected, update status strip and entermode
             if(commManager.ConnectedInterfaces.Count() == 0)
@@ -265,7 +264,7 @@ namespace EVKitGUILibrary
             //Iterate over DUT addresses validated available
             foreach (byte devAddress in ValidDUTAddresses)
             {
-                if (commManager.DevicePresent(RegisterSpace.PrimaryI2C, devAddress))
+                if (commManager.DevicePresent(RegisterSpace.DUT, devAddress))
                 {
                     //Force program to evaulation mode if device found
                     EnterEvalMode();
@@ -327,7 +326,7 @@ namespace EVKitGUILibrary
             {
                 switch (commInterfaceItem.Type)
                 {
-                    case CommInterfaceType.MAX32630FTHR://AI3
+                    case CommInterfaceType.AUDINT3://AI3
                         // Under SPI this board is left out of the menu entirely, so it can never
                         // become the auto-selected fallback below.
                         if (ActiveCommProtocol == Protocol.SPI)
@@ -335,7 +334,7 @@ namespace EVKitGUILibrary
 
                         audioInterface3AdvancedUsersToolStripMenuItem.Visible = true;
                         break;
-                    case CommInterfaceType.MAX78615PICO://AI4
+                    case CommInterfaceType.AUDINT4://AI4
                         audioInterface4AdvancedUsersToolStripMenuItem.Visible = true;
                         break;
                     default:
@@ -767,7 +766,7 @@ namespace EVKitGUILibrary
             // Output follows the register dictionary's enumeration order with each register's
             // fields together, which keeps rows for one address contiguous as the importer
             // expects.
-            foreach (var reg in this.DUTRegMap.Registers.Values)
+            foreach (var reg in DUTRegMap.Registers.Values)
             {
                 foreach (var bf in ((Register)reg).BitFields)
                 {
@@ -862,8 +861,8 @@ namespace EVKitGUILibrary
 
         private void jIRAToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // An empty link means no tracker page is configured.
-            if (this.JiraWebLink == "")
+            // A null or empty link means no tracker page is configured.
+            if (string.IsNullOrEmpty(this.JiraWebLink))
             {
                 MessageBox.Show("This link is not implemented");
             }

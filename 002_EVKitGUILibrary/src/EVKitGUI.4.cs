@@ -19,9 +19,9 @@ namespace EVKitGUILibrary
         #region Event Handlers
         private void boardTrackerToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // An empty link means none is set for this product, so a message is shown instead of
-            // starting an empty process.
-            if (BoardTrackerWebLink == "")
+            // A null or empty link means none is set for this product, so a message is shown
+            // instead of starting an empty process.
+            if (string.IsNullOrEmpty(BoardTrackerWebLink))
             {
                 MessageBox.Show("This link is not implemented");
                 return;
@@ -30,7 +30,7 @@ namespace EVKitGUILibrary
         }
         private void regmapToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (RegmapWebLink == "")
+            if (string.IsNullOrEmpty(RegmapWebLink))
             {
                 MessageBox.Show("This link is not implemented");
                 return;
@@ -39,7 +39,7 @@ namespace EVKitGUILibrary
         }
         private void eVKitHardwareToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (EvkitHardwareWebLink == "")
+            if (string.IsNullOrEmpty(EvkitHardwareWebLink))
             {
                 MessageBox.Show("This link is not implemented");
                 return;
@@ -71,9 +71,9 @@ namespace EVKitGUILibrary
             DUTRegMap.BitFields.TryGetValue(ENBitName, out IBitField ENBitField);
             DUTRegMap.SetBitField(ENBitName, 0);
             IRegister reg = DUTRegMap.Registers[((BitField)ENBitField).RegisterAddress];
-            registerMapForms?.Where(x => x.RegisterSpace == RegisterSpace.CONFIG).ToList().ForEach(x => x.UpdateRegisterValue(reg.Address));
-            Comm_WriteByteAndLog(RegisterSpace.CONFIG, reg.Address, reg.Value);
-            blockDiagramForm.UpdateBitField(ENBitName, RegisterSpace.CONFIG);
+            registerMapForms?.Where(x => x.RegisterSpace == RegisterSpace.DUT).ToList().ForEach(x => x.UpdateRegisterValue(reg.Address));
+            Comm_WriteByteAndLog(RegisterSpace.DUT, reg.Address, reg.Value);
+            blockDiagramForm.UpdateBitField(ENBitName, RegisterSpace.DUT);
             UpdateGUIENState();
         }
         private void buttonSWEN1_Click(object sender, EventArgs e)
@@ -83,9 +83,9 @@ namespace EVKitGUILibrary
             DUTRegMap.BitFields.TryGetValue(ENBitName, out IBitField ENBitField);
             DUTRegMap.SetBitField(ENBitName, 1);
             IRegister reg = DUTRegMap.Registers[((BitField)ENBitField).RegisterAddress];
-            registerMapForms?.Where(x => x.RegisterSpace == RegisterSpace.CONFIG).ToList().ForEach(x => x.UpdateRegisterValue(reg.Address));
-            Comm_WriteByteAndLog(RegisterSpace.CONFIG, reg.Address, reg.Value);
-            blockDiagramForm.UpdateBitField(ENBitName, RegisterSpace.CONFIG);
+            registerMapForms?.Where(x => x.RegisterSpace == RegisterSpace.DUT).ToList().ForEach(x => x.UpdateRegisterValue(reg.Address));
+            Comm_WriteByteAndLog(RegisterSpace.DUT, reg.Address, reg.Value);
+            blockDiagramForm.UpdateBitField(ENBitName, RegisterSpace.DUT);
             UpdateGUIENState();
         }
 
@@ -195,36 +195,36 @@ namespace EVKitGUILibrary
             Application.DoEvents();
             ReadAllSuccessful = true;
 
-            if (RegMaps.ContainsKey(RegisterSpace.SERIALINTERFACE)) // I2C or SPI Controller
+            if (RegMaps.ContainsKey(RegisterSpace.AUDINT)) // I2C or SPI Controller
             {
                 // Perform the read on the full range. When addressing these SERIALINTERFACE's, we support
                 // extra high-offset registers that are reported in the model file but should not be read 
                 // when performing a "Read All". Users may still read these when they consider it applicable.
-                List<int> RegAddrs = RegMaps[RegisterSpace.SERIALINTERFACE].AllRegisterAddresses.ToList();
+                List<int> RegAddrs = RegMaps[RegisterSpace.AUDINT].AllRegisterAddresses.ToList();
                 if (!GUITestMode)
-                    RegAddrs = RegAddrs.Where(x => !RegMaps[RegisterSpace.SERIALINTERFACE].ExcludedRegisters.Contains(x)).ToList();
+                    RegAddrs = RegAddrs.Where(x => !RegMaps[RegisterSpace.AUDINT].ExcludedRegisters.Contains(x)).ToList();
 
-                ReadAllSuccessful &= Comm_ReadBytesAndLog(RegisterSpace.SERIALINTERFACE, RegAddrs, out List<(int RegisterAddress, byte ReadValue)> readValues);
+                ReadAllSuccessful &= Comm_ReadBytesAndLog(RegisterSpace.AUDINT, RegAddrs, out List<(int RegisterAddress, byte ReadValue)> readValues);
 
                 foreach (var r in readValues)
                 {
-                    RegMaps[RegisterSpace.SERIALINTERFACE].SetRegister(r.RegisterAddress, r.ReadValue);
+                    RegMaps[RegisterSpace.AUDINT].SetRegister(r.RegisterAddress, r.ReadValue);
                 }
             }
-            if (RegMaps.ContainsKey(RegisterSpace.LABELED)) // PGAx
+            if (RegMaps.ContainsKey(RegisterSpace.SWMaster)) // PGAx
             {
-                List<int> RegAddrs = RegMaps[RegisterSpace.LABELED].AllRegisterAddresses.ToList();
+                List<int> RegAddrs = RegMaps[RegisterSpace.SWMaster].AllRegisterAddresses.ToList();
 
                 if (!GUITestMode)
-                    RegAddrs = RegAddrs.Where(x => !RegMaps[RegisterSpace.LABELED].ExcludedRegisters.Contains(x)).ToList();
+                    RegAddrs = RegAddrs.Where(x => !RegMaps[RegisterSpace.SWMaster].ExcludedRegisters.Contains(x)).ToList();
                 // The LABELED space is read at address 0x6A rather than the active device address.
-                ReadAllSuccessful &= Comm_ReadBytesAndLog(RegisterSpace.LABELED, RegAddrs, out List<(int RegisterAddress, byte ReadValue)> readValues, 0x6A);
+                ReadAllSuccessful &= Comm_ReadBytesAndLog(RegisterSpace.SWMaster, RegAddrs, out List<(int RegisterAddress, byte ReadValue)> readValues, 0x6A);
                 foreach (var r in readValues)
                 {
-                    RegMaps[RegisterSpace.LABELED].SetRegister(r.RegisterAddress, r.ReadValue);
+                    RegMaps[RegisterSpace.SWMaster].SetRegister(r.RegisterAddress, r.ReadValue);
                 }
             }
-            if (RegMaps.ContainsKey(RegisterSpace.CONFIG)) // Audio CODEC
+            if (RegMaps.ContainsKey(RegisterSpace.DUT)) // Audio CODEC
             {
                 IEnumerable<int> relevantRegisterAddresses;
                 if (GUITestMode)
@@ -246,10 +246,10 @@ namespace EVKitGUILibrary
                 // Excluded registers are dropped only outside GUI test mode, so test mode reads
                 // the full model.
                 if(!GUITestMode)
-                    relevantRegisterAddresses = relevantRegisterAddresses.Where(x => !RegMaps[RegisterSpace.CONFIG].ExcludedRegisters.Contains(x)).ToList();
+                    relevantRegisterAddresses = relevantRegisterAddresses.Where(x => !RegMaps[RegisterSpace.DUT].ExcludedRegisters.Contains(x)).ToList();
 
                 //deal with register ordering requirement
-                List<RegistersWithConditions> readConditions = AddReadConditions(RegisterSpace.CONFIG, relevantRegisterAddresses, out List<(int RegisterAddress, byte WriteValue)> newConditions);
+                List<RegistersWithConditions> readConditions = AddReadConditions(RegisterSpace.DUT, relevantRegisterAddresses, out List<(int RegisterAddress, byte WriteValue)> newConditions);
 
                 WriteToStatusStrip("Reading Registers", StatusStripMessageType.Alert);
                 Application.DoEvents();
@@ -262,12 +262,12 @@ namespace EVKitGUILibrary
                     // group is read, so the map keeps matching the hardware while the read runs.
                     foreach (var c in r.Conditions)
                     {//write condition(s)
-                        Comm_WriteByteAndLog(RegisterSpace.CONFIG, c.RegisterAddress, c.WriteValue);
+                        Comm_WriteByteAndLog(RegisterSpace.DUT, c.RegisterAddress, c.WriteValue);
                         DUTRegMap.SetRegister(c.RegisterAddress, c.WriteValue);
                     }
                     UpdateGUIENState();
                     {//read registers
-                        ReadAllSuccessful &= Comm_ReadBytesAndLog(RegisterSpace.CONFIG, r.Registers.Select(x => x.RegisterAddress).ToList(), out List<(int RegisterAddress, byte ReadValue)> tmpReadValues);
+                        ReadAllSuccessful &= Comm_ReadBytesAndLog(RegisterSpace.DUT, r.Registers.Select(x => x.RegisterAddress).ToList(), out List<(int RegisterAddress, byte ReadValue)> tmpReadValues);
                         readValues.AddRange(tmpReadValues);
                     }
                 }
@@ -282,7 +282,7 @@ namespace EVKitGUILibrary
                 // read under the condition.
                 foreach (var c in newConditions)
                 {//put conditions back to normal
-                    Comm_WriteByteAndLog(RegisterSpace.CONFIG, c.RegisterAddress, c.WriteValue);
+                    Comm_WriteByteAndLog(RegisterSpace.DUT, c.RegisterAddress, c.WriteValue);
                     DUTRegMap.SetRegister(c.RegisterAddress, c.WriteValue);
                 }
             }
@@ -320,7 +320,7 @@ namespace EVKitGUILibrary
 
                 // Spaces are written in this fixed order, so interface and LABELED settings reach
                 // the hardware before the CONFIG registers.
-                foreach (RegisterSpace currMapSpace in new List<RegisterSpace>() { RegisterSpace.SERIALINTERFACE, RegisterSpace.LABELED, RegisterSpace.CONFIG })
+                foreach (RegisterSpace currMapSpace in new List<RegisterSpace>() { RegisterSpace.AUDINT, RegisterSpace.SWMaster, RegisterSpace.DUT })
                 {
                     if (RegMaps.ContainsKey(currMapSpace))
                     {
@@ -335,7 +335,7 @@ namespace EVKitGUILibrary
                             FilteredMap = FilteredMap.Where(x => !RegMaps[currMapSpace].ExcludedRegisters.Contains(x.RegisterAddress));
                         }
                         toolStripProgressBar1.Value = (int)(toolStripProgressBar1.Maximum * 0.6);
-                        if (currMapSpace == RegisterSpace.CONFIG)
+                        if (currMapSpace == RegisterSpace.DUT)
                         {
                             // On CONFIG, ID registers, the revision ID and OTP registers are never
                             // written back, since Write All pushes the whole cached map.
@@ -387,8 +387,8 @@ namespace EVKitGUILibrary
             DUTRegMap.BitFields.TryGetValue(RSTBitName, out IBitField RSTBitField);
             DUTRegMap.SetBitField(RSTBitName, 1);
             IRegister reg = DUTRegMap.Registers[((BitField)RSTBitField).RegisterAddress];
-            registerMapForms?.Where(x => x.RegisterSpace == RegisterSpace.CONFIG).ToList().ForEach(x => x.UpdateRegisterValue(reg.Address));
-            Comm_WriteByteAndLog(RegisterSpace.CONFIG, reg.Address, reg.Value);
+            registerMapForms?.Where(x => x.RegisterSpace == RegisterSpace.DUT).ToList().ForEach(x => x.UpdateRegisterValue(reg.Address));
+            Comm_WriteByteAndLog(RegisterSpace.DUT, reg.Address, reg.Value);
             UpdateGUIENState();
         }
 
@@ -456,7 +456,7 @@ namespace EVKitGUILibrary
         {
             // This reads from address 0x90 rather than the active device, and assumes both bytes
             // come back; an empty result throws on the index below.
-            Comm_ReadBytesAndLog(RegisterSpace.CONFIG, new List<int> { 0x00, 0x01 }, out List<(int RegisterAddress, byte ReadValue)> readValues, 0x90);
+            Comm_ReadBytesAndLog(RegisterSpace.DUT, new List<int> { 0x00, 0x01 }, out List<(int RegisterAddress, byte ReadValue)> readValues, 0x90);
             // The first byte is the signed whole-degree part and the second a fraction in 1/256
             // steps, so 0xE7 then 0x80 gives -25 + 0.5 = -24.5; the sbyte cast is what makes
             // values of 0x80 and above negative.

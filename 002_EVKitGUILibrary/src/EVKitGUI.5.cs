@@ -6,7 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.IO;
 using System.Reflection;
-using AUDINT3Interface;
+using AUDINT003Interface;
 using WelrevexStyle;
 using System.Deployment.Application;
 
@@ -27,10 +27,10 @@ namespace EVKitGUILibrary
             }
 
             // Add SWM Master Device
-            if (RegMaps.ContainsKey(RegisterSpace.SWM))
+            if (RegMaps.ContainsKey(RegisterSpace.SWMaster))
             {
                 configData.AddSWMstRegisters(
-                    RegMaps[RegisterSpace.SWM].Registers.Select(x => (x.Key, x.Value.Value)).ToList()
+                    RegMaps[RegisterSpace.SWMaster].Registers.Select(x => (x.Key, x.Value.Value)).ToList()
                 );
             }
 
@@ -153,7 +153,8 @@ namespace EVKitGUILibrary
                     // Some registers can only be read after other registers are set to a
                     // condition, so reads are grouped by condition and the conditions are written
                     // first.
-                    foreach (RegistersWithConditions regsWithConds in AddReadConditions(RegisterSpace.DUT, NonTestRegisterDict[DUT_REVID], out var initialisationList))
+                    List<RegistersWithConditions> readGroups = AddReadConditions(RegisterSpace.DUT, NonTestRegisterDict[DUT_REVID], out var initialisationList);
+                    foreach (RegistersWithConditions regsWithConds in readGroups)
                     {
                         // Write the conditions needed before reading
                         foreach ((int set_Address, byte set_Value) in regsWithConds.Conditions)
@@ -343,7 +344,7 @@ namespace EVKitGUILibrary
 
             // loadConfigData returns true on a bus error, so ModuleResponded is true when an error
             // occurred, against what its name suggests.
-            bool ModuleResponded = !loadConfigData(data, out var cancelLoadandRestore);
+            bool ModuleResponded = loadConfigData(data, out var cancelLoadandRestore);
             toolStripProgressBar1.Value = toolStripProgressBar1.Maximum; // done with operations at this point, set bar to 100%
 
             // A cancel is checked before the bus error result, so a canceled load never reports a

@@ -111,7 +111,7 @@ namespace EVKitGUILibrary {
         /// </summary>
         private bool EnterDeviceTestMode() {
             if (CustomEnterTestModeSequence != null) {
-                I2CWriteByteAndLogMethod I2CWriteByteAndLog = new I2CWriteByteAndLogMethod((regAddress, regValue, devAddress) => { return Comm_WriteByteAndLog(RegisterSpace.NotApplicable, regAddress, regValue, devAddress); });
+                I2CWriteByteAndLogMethod I2CWriteByteAndLog = new I2CWriteByteAndLogMethod((regAddress, regValue, devAddress) => { return Comm_WriteByteAndLog(RegisterSpace.DUT, regAddress, regValue, devAddress); });
                 CustomEnterTestModeSequence?.Invoke(this, new CustomTestModeSequenceArgs(commManager.AUDINT3, I2CWriteByteAndLog, new LogMessageMethod(logger.LogMessage)));
                 DevAddr_to_TestMode[ActiveCommAddress] = true;
             } else if (demoMode) {
@@ -120,7 +120,7 @@ namespace EVKitGUILibrary {
             } else {
                 // The codes are written in array order, one byte each, to RevIDAddress.
                 foreach (int code in TestModeCode)
-                    Comm_WriteByteAndLog(RegisterSpace.NotApplicable, RevIDAddress, (byte)code, 0xFF);
+                    Comm_WriteByteAndLog(RegisterSpace.DUT, RevIDAddress, (byte)code, 0xFF);
                 DevAddr_to_TestMode[ActiveCommAddress] = true;
             }
             return DevAddr_to_TestMode[ActiveCommAddress];
@@ -132,7 +132,7 @@ namespace EVKitGUILibrary {
             DevAddr_to_TestModeUserActivated[ActiveCommAddress] = false;
             DevAddr_to_TestMode[ActiveCommAddress] = false;
             if (CustomExitTestModeSequence != null) {
-                I2CWriteByteAndLogMethod I2CWriteByteAndLog = new I2CWriteByteAndLogMethod((regAddress, regValue, devAddress) => { return Comm_WriteByteAndLog(RegisterSpace.NotApplicable, regAddress, regValue, devAddress); });
+                I2CWriteByteAndLogMethod I2CWriteByteAndLog = new I2CWriteByteAndLogMethod((regAddress, regValue, devAddress) => { return Comm_WriteByteAndLog(RegisterSpace.DUT, regAddress, regValue, devAddress); });
                 CustomExitTestModeSequence?.Invoke(this, new CustomTestModeSequenceArgs(commManager.AUDINT3, I2CWriteByteAndLog, new LogMessageMethod(logger.LogMessage)));
             } else
                 ReadRevID(this.ActiveCommAddress);
@@ -156,7 +156,7 @@ namespace EVKitGUILibrary {
                     return;
                 }
                 // The value read is not used here, so the read only shows up in the log.
-                Comm_ReadByteAndLog(RegisterSpace.NotApplicable, AddrRegister, out byte regValue, 0xFF);
+                Comm_ReadByteAndLog(RegisterSpace.DUT, AddrRegister, out byte regValue, 0xFF);
             } catch { }
         }
 

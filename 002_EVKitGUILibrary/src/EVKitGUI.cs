@@ -183,8 +183,8 @@ namespace EVKitGUILibrary
                 _supportsSoundWire = value;
                 // Dictionary.Add throws if the key already exists, so this property can only be
                 // set once per instance; the entries are added even when value is false.
-                _RegMaps.Add(RegisterSpace.AUDINTController, commManager.ActiveAUDINTRegMap);
-                _RegMaps.Add(RegisterSpace.SoundWireMaster, commManager.ActiveSWMasterRegMap); 
+                _RegMaps.Add(RegisterSpace.AUDINT, commManager.ActiveAUDINTRegMap);
+                _RegMaps.Add(RegisterSpace.SWMaster, commManager.ActiveSWMasterRegMap); 
                 if (value) { ActiveCommProtocol = Protocol.SoundWire; }
             }
         }
@@ -516,13 +516,12 @@ namespace EVKitGUILibrary
         private void SetupSplashScreen()
         {
             // Uses the entry assembly so the name and version shown are those of the hosting EVKit
-            // application, not this library; a missing AssemblyDescription attribute makes the
-            // next lookup throw.
+            // application, not this library; without an AssemblyDescription the name stays empty.
             Assembly srcAssembly = Assembly.GetEntryAssembly();
             var assemblyAttributes = srcAssembly.GetCustomAttributes(typeof(AssemblyDescriptionAttribute), false);
             AssemblyDescriptionAttribute assemblyDescription = assemblyAttributes.OfType<AssemblyDescriptionAttribute>().FirstOrDefault();
 
-            splashScreen.labelAppName.Text = assemblyDescription.Description;
+            splashScreen.labelAppName.Text = assemblyDescription?.Description;
 
             RichTextBox temp = splashScreen.welrevexSplashScreen.nonWelrevexCopyrightLbl;
             temp.Text = "© EPPlus, subject to the LGPL License.";
@@ -542,9 +541,9 @@ namespace EVKitGUILibrary
             splashScreen.welrevexSplashScreen.CopyrightString = ((AssemblyCopyrightAttribute)Attribute.GetCustomAttribute(Assembly.GetExecutingAssembly(), typeof(AssemblyCopyrightAttribute), false)).Copyright;
             // A ClickOnce deployment reports its deployment version; a locally run build falls
             // back to the file version of the entry executable.
-            if (ApplicationDeployment.IsNetworkDeployed)
+            if (NetworkDeployedVersion() != null)
             {
-                exeVer = ApplicationDeployment.CurrentDeployment.CurrentVersion.ToString();
+                exeVer = NetworkDeployedVersion();
                 splashScreen.welrevexSplashScreen.VersionString = Application.ProductName + " Evaluation Software, Version " + exeVer;
             }
             else
@@ -710,7 +709,6 @@ namespace EVKitGUILibrary
 
             // Embedded as a borderless child control; TopLevel must be false before a Form can be
             // added to another control's Controls.
-            blockDiagramForm.MdiParent = this;
             blockDiagramForm.TopLevel = false;
             blockDiagramForm.Visible = true;
             blockDiagramForm.WindowState = FormWindowState.Normal;
@@ -737,7 +735,6 @@ namespace EVKitGUILibrary
             interruptsForm.RequestBitFieldRead += InterruptsForm_RequestBitFieldRead;
             interruptsForm.RequestBitFieldsRead += InterruptsForm_RequestBitFieldsRead;
 
-            interruptsForm.MdiParent = this;
             interruptsForm.TopLevel = false;
             interruptsForm.Visible = true;
             interruptsForm.WindowState = FormWindowState.Normal;
@@ -779,7 +776,6 @@ namespace EVKitGUILibrary
             };
 
       
-            regMap.MdiParent = this;
             regMap.TopLevel = false;
             regMap.Visible = true;
             regMap.WindowState = FormWindowState.Normal;
@@ -887,17 +883,17 @@ namespace EVKitGUILibrary
                         { RegMaps[RegisterSpace.DUT].AddPDPXMLFile(fString, UseCustomerFacingNames); }
                         break;
                     }
-                case RegisterSpace.AUDINTController:
+                case RegisterSpace.AUDINT:
                     // Controller and SoundWire master maps come from the comm manager; with none
                     // available the redraw stops and the old map stays.
                     if (commManager.ActiveAUDINTRegMap != null)
-                    { _RegMaps[RegisterSpace.AUDINTController] = commManager.ActiveAUDINTRegMap; }
+                    { _RegMaps[RegisterSpace.AUDINT] = commManager.ActiveAUDINTRegMap; }
                     else
                     { return; }
                     break;
-                case RegisterSpace.SoundWireMaster:
+                case RegisterSpace.SWMaster:
                     if (commManager.ActiveSWMasterRegMap != null)
-                    { _RegMaps[RegisterSpace.SoundWireMaster] = commManager.ActiveSWMasterRegMap; }
+                    { _RegMaps[RegisterSpace.SWMaster] = commManager.ActiveSWMasterRegMap; }
                     else
                     { return; }
                     break;

@@ -81,9 +81,9 @@ namespace MAX98363
         {
             switch (restrictionBitFieldName)
             {
-                // Under the EN restriction, only SPKMON_EN reports a restriction; every other
+                // Under the global enable, only SPKMON_EN reports a restriction; every other
                 // pairing falls through and returns false.
-                case "EN":
+                case "Enable_Channel_1_Bank0":
                     switch (bfName)
                     {
                         case "SPKMON_EN":

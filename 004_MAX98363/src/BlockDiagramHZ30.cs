@@ -188,31 +188,31 @@ namespace MAX98363
                             case "WordLength":
                                 // The reverse direction writes to the sWire space, so each side is
                                 // written once per change and the two branches do not ping-pong.
-                                RaiseBitFieldChanged("DP2_WORDLEN", value, RegisterSpace.sWire);
+                                RaiseBitFieldChanged("DP2_WORDLEN", value, RegisterSpace.SWMaster);
                                 // Update SWMstr Form's bitfield
-                                dict_FormName_to_FormObject["SWMstrForm"].UpdateBitField("DP2_WORDLEN", RegisterSpace.sWire);
+                                dict_FormName_to_FormObject["SWMstrForm"].UpdateBitField("DP2_WORDLEN", RegisterSpace.SWMaster);
                                 break;
                             case "SampleInterval_Bank0":
-                                RaiseBitFieldChanged("DP2_SAMPINT_B0", value, RegisterSpace.sWire);
+                                RaiseBitFieldChanged("DP2_SAMPINT_B0", value, RegisterSpace.SWMaster);
                                 // Update SWMstr Form's bitfield
-                                dict_FormName_to_FormObject["SWMstrForm"].UpdateBitField("DP2_SAMPINT_B0", RegisterSpace.sWire);
+                                dict_FormName_to_FormObject["SWMstrForm"].UpdateBitField("DP2_SAMPINT_B0", RegisterSpace.SWMaster);
                                 break;
                             case "HStop_Bank0":
-                                RaiseBitFieldChanged("DP2_HSTOP_B0", value, RegisterSpace.sWire);
+                                RaiseBitFieldChanged("DP2_HSTOP_B0", value, RegisterSpace.SWMaster);
                                 // Update SWMstr Form's bitfield
-                                dict_FormName_to_FormObject["SWMstrForm"].UpdateBitField("DP2_HSTOP_B0", RegisterSpace.sWire);
+                                dict_FormName_to_FormObject["SWMstrForm"].UpdateBitField("DP2_HSTOP_B0", RegisterSpace.SWMaster);
                                 break;
                             case "HStart_Bank0":
-                                RaiseBitFieldChanged("DP2_HSTART_B0", value, RegisterSpace.sWire);
+                                RaiseBitFieldChanged("DP2_HSTART_B0", value, RegisterSpace.SWMaster);
                                 // Update SWMstr Form's bitfield
-                                dict_FormName_to_FormObject["SWMstrForm"].UpdateBitField("DP2_HSTART_B0", RegisterSpace.sWire);
+                                dict_FormName_to_FormObject["SWMstrForm"].UpdateBitField("DP2_HSTART_B0", RegisterSpace.SWMaster);
                                 break;
                             case "Clock_Scale_Bank0":
                                 // Inverse of the +2 offset in the SWMstrForm branch: a DUT value
                                 // of 3 is written to the master as 1.
-                                RaiseBitFieldChanged("CLOCK_SCALE", value-2, RegisterSpace.sWire);
+                                RaiseBitFieldChanged("CLOCK_SCALE", value-2, RegisterSpace.SWMaster);
                                 // Update SWMstr Form's bitfield
-                                dict_FormName_to_FormObject["SWMstrForm"].UpdateBitField("CLOCK_SCALE", RegisterSpace.sWire);
+                                dict_FormName_to_FormObject["SWMstrForm"].UpdateBitField("CLOCK_SCALE", RegisterSpace.SWMaster);
                                 break;
                         }
                         break;
@@ -248,7 +248,7 @@ namespace MAX98363
             if (bfName == "")
             {
                 // Only exactly 1 counts as enabled; any other value shows the disabled image.
-                enabled = EVKitGUI.RegMaps[RegisterSpace.Interface].BitFields["SW_EN"].Value == 1;
+                enabled = EVKitGUI.RegMaps[RegisterSpace.AUDINT].BitFields["SW_EN"].Value == 1;
             }
             else if (bfName == "SW_EN")
             {

@@ -73,38 +73,38 @@ namespace MAX98363
             // 237 registers from 0x2110 cover 0x2110 through 0x21FC, so this range stops just
             // below the device ID bytes at 0x21FD and 0x21FE.
             var regsTestingRegs = Enumerable.Range(0x2110, 237).ToList();
-            gui.AddPDPXMLFile(Resources.HZ30_ipxact_6_24_22, RegisterSpace.Normal, reg_xml_info, regsTestingRegs);
+            gui.AddPDPXMLFile(Resources.HZ30_ipxact_6_24_22, RegisterSpace.DUT, reg_xml_info, regsTestingRegs);
 
             gui.DUTPDPFileNeeded += Gui_DUTPDPFileNeeded;
 
             gui.SetupBlockDiagram(new BlockDiagramHZ30());
 
             // Interrupt Status Tab
-            gui.SetupInterruptStatus(new InterruptRawStateFlagEnClrForm(EVKitGUI.RegMaps[RegisterSpace.Normal].IRQBitFields));
+            gui.SetupInterruptStatus(new InterruptRawStateFlagEnClrForm(EVKitGUI.RegMaps[RegisterSpace.DUT].IRQBitFields));
 
             // A list of registers to display in the Registers tab
             var displayedRegisters0 = Enumerable.Range(0x2000, 272).ToList();
 
-            // The Control tab shows 0x2000 through 0x210F, plus 0x22FD through 0x22FF as three
-            // separate registers.
-            displayedRegisters0.AddRange(Enumerable.Range(0x22FD, 3));
+            // The Control tab shows 0x2000 through 0x210F, plus the ID registers 0x21FD through
+            // 0x21FF as three separate registers.
+            displayedRegisters0.AddRange(Enumerable.Range(0x21FD, 3));
 
             // Set up the first Register Map tab
 
-            gui.AddRegisterMapTab("Control Registers", RegisterSpace.Normal, false, displayedRegisters0);
+            gui.AddRegisterMapTab("Control Registers", RegisterSpace.DUT, false, displayedRegisters0);
 
             // 449 registers from 0x40 reach up to 0x200.
             var displayedRegisters1 = Enumerable.Range(0x40, 449).ToList();
 
-            gui.AddRegisterMapTab("SoundWire Registers", RegisterSpace.Normal, false, displayedRegisters1);
+            gui.AddRegisterMapTab("SoundWire Registers", RegisterSpace.DUT, false, displayedRegisters1);
 
-            gui.AddRegisterMapTab("Test Registers", RegisterSpace.Normal, true, regsTestingRegs);
+            gui.AddRegisterMapTab("Test Registers", RegisterSpace.DUT, true, regsTestingRegs);
 
             // Set up the fourth Register Map tab
-            gui.AddRegisterMapTab("AUDINT Registers", RegisterSpace.SoundWire2, true);
+            gui.AddRegisterMapTab("AUDINT Registers", RegisterSpace.AUDINT, true);
 
             // Set up the fifth Register Map tab
-            gui.AddRegisterMapTab("SW Master Registers", RegisterSpace.SoundWire1, true);
+            gui.AddRegisterMapTab("SW Master Registers", RegisterSpace.SWMaster, true);
 
             // Set the name of revison history text file
             gui.ReleaseNotesInternalFileName = "RevisionHistory_MAX98363.txt"; // Can only be accesible for internal release 

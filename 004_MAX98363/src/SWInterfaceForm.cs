@@ -14,7 +14,7 @@ namespace MAX98363
         {
             get
             {
-                _ = EVKitGUI.RegMaps[RegisterSpace.ADI].BitFields["SW_CPORT_ROWCTRL"].Value;
+                _ = EVKitGUI.RegMaps[RegisterSpace.SWMaster].BitFields["SW_CPORT_ROWCTRL"].Value;
                 return 48;
             }
         }
@@ -22,24 +22,24 @@ namespace MAX98363
         /// Columns come from the ADI max-column field as (value + 1) * 2; for example, a field
         /// value of 3 gives 8 columns, numbered 0 to 7.
         /// </summary>
-        private int colCount => (int)(EVKitGUI.RegMaps[RegisterSpace.ADI].BitFields["CPORT_MAXCOL_B0"].Value + 1) * 2;
+        private int colCount => (int)(EVKitGUI.RegMaps[RegisterSpace.SWMaster].BitFields["CPORT_MAXCOL_B0"].Value + 1) * 2;
         private int wordLength
         {
             // The register holds the word length minus one, so a field value of 15 means 16 bits.
             get => (int)EVKitGUI.DUTRegMap.BitFields["WordLength"].Value + 1;
-            set => RaiseBitFieldChanged("WordLength", value - 1, RegisterSpace.DUT_PARAM);
+            set => RaiseBitFieldChanged("WordLength", value - 1, RegisterSpace.DUT);
         }
         private int offset
         {
             get => (int)EVKitGUI.DUTRegMap.BitFields["Offset_Bank0"].Value;
-            set => RaiseBitFieldChanged("Offset_Bank0", value, RegisterSpace.DUT_PARAM);
+            set => RaiseBitFieldChanged("Offset_Bank0", value, RegisterSpace.DUT);
         }
         private int sampInt
         {
             // The sample interval register is also stored minus one; the setter subtracts it back
             // out.
             get => (int)EVKitGUI.DUTRegMap.BitFields["SampleInterval_Bank0"].Value + 1;
-            set => RaiseBitFieldChanged("SampleInterval_Bank0", value - 1, RegisterSpace.DUT_PARAM);
+            set => RaiseBitFieldChanged("SampleInterval_Bank0", value - 1, RegisterSpace.DUT);
         }
         private Channel selectedChannel
         {
@@ -68,13 +68,13 @@ namespace MAX98363
         }
         private int hstart
         {
-            get => (int)EVKitGUI.RegMaps[RegisterSpace.DUT_PARAM].BitFields["HStart_Bank0"].Value;
-            set => RaiseBitFieldChanged("HStart_Bank0", value, RegisterSpace.DUT_PARAM);
+            get => (int)EVKitGUI.RegMaps[RegisterSpace.DUT].BitFields["HStart_Bank0"].Value;
+            set => RaiseBitFieldChanged("HStart_Bank0", value, RegisterSpace.DUT);
         }
         private int hstop
         {
-            get => (int)EVKitGUI.RegMaps[RegisterSpace.DUT_PARAM].BitFields["HStop_Bank0"].Value;
-            set => RaiseBitFieldChanged("HStop_Bank0", value, RegisterSpace.DUT_PARAM);
+            get => (int)EVKitGUI.RegMaps[RegisterSpace.DUT].BitFields["HStop_Bank0"].Value;
+            set => RaiseBitFieldChanged("HStop_Bank0", value, RegisterSpace.DUT);
         }
         private enum Channel { Ch1, Ch2, none }
         public SWInterfaceForm()
@@ -88,23 +88,23 @@ namespace MAX98363
         {
             // Both ADI fields shape the column lists, so a change to either one rebuilds both
             // combo boxes.
-            AddCustomBitField("CPORT_MAXCOL_B0", RegisterSpace.ADI, SetHStartHStop);
-            AddCustomBitField("SW_CPORT_ROWCTRL", RegisterSpace.ADI, SetHStartHStop);
+            AddCustomBitField("CPORT_MAXCOL_B0", RegisterSpace.SWMaster, SetHStartHStop);
+            AddCustomBitField("SW_CPORT_ROWCTRL", RegisterSpace.SWMaster, SetHStartHStop);
 
-            AddCustomBitField("WordLength", RegisterSpace.DUT_PARAM, () => UpdateWordLengthTextBox(ChangeSource.BitField));
+            AddCustomBitField("WordLength", RegisterSpace.DUT, () => UpdateWordLengthTextBox(ChangeSource.BitField));
             AddCustomControl(textBoxWordLen, () => UpdateWordLengthTextBox(ChangeSource.Control));
 
-            AddCustomBitField("Offset_Bank0", RegisterSpace.DUT_PARAM, () => UpdateOffsetTextBox(ChangeSource.BitField));
+            AddCustomBitField("Offset_Bank0", RegisterSpace.DUT, () => UpdateOffsetTextBox(ChangeSource.BitField));
             AddCustomControl(textBoxOffset, () => UpdateOffsetTextBox(ChangeSource.Control));
 
             AddCustomControl(welrevexRadioButtonChSel0, () => UpdateChannelSelect(ChangeSource.Control));
             AddCustomControl(welrevexRadioButtonChSel1, () => UpdateChannelSelect(ChangeSource.Control));
 
-            AddCustomBitField("SampleInterval_Bank0", RegisterSpace.DUT_PARAM, () => UpdateSampIntTextBox(ChangeSource.BitField));
+            AddCustomBitField("SampleInterval_Bank0", RegisterSpace.DUT, () => UpdateSampIntTextBox(ChangeSource.BitField));
 
-            AddCustomBitField("HStart_Bank0", RegisterSpace.DUT_PARAM, () => UpdateHStart(ChangeSource.BitField));
+            AddCustomBitField("HStart_Bank0", RegisterSpace.DUT, () => UpdateHStart(ChangeSource.BitField));
             AddCustomControl(welrevexComboBoxHSTART, () => UpdateHStart(ChangeSource.Control));
-            AddCustomBitField("HStop_Bank0", RegisterSpace.DUT_PARAM, () => UpdateHStop(ChangeSource.BitField));
+            AddCustomBitField("HStop_Bank0", RegisterSpace.DUT, () => UpdateHStop(ChangeSource.BitField));
             AddCustomControl(welrevexComboBoxHSTOP, () => UpdateHStop(ChangeSource.Control));
         }
 
@@ -135,7 +135,7 @@ namespace MAX98363
                     // handling.
                     return false;
             }
-            RaiseBitFieldChanged(bfName, value, RegisterSpace.DUT_PARAM);
+            RaiseBitFieldChanged(bfName, value, RegisterSpace.DUT);
             return true;
         }
 
@@ -225,7 +225,7 @@ namespace MAX98363
             else
             {
                 int value = Convert.ToInt32(textBoxOffset.Text);
-                RaiseBitFieldChanged("SampleInterval_Bank0", value, RegisterSpace.DUT_PARAM);
+                RaiseBitFieldChanged("SampleInterval_Bank0", value, RegisterSpace.DUT);
             }
         }
 

@@ -39,23 +39,23 @@ namespace MAX98363
             {
                 // The row-control field is read but the row count is fixed at 48 whatever its
                 // value.
-                _ = EVKitGUI.RegMaps[RegisterSpace.AFEPanel].BitFields["SW_CPORT_ROWCTRL"].Value;
+                _ = EVKitGUI.RegMaps[RegisterSpace.SWMaster].BitFields["SW_CPORT_ROWCTRL"].Value;
                 return 48;
             }
         }
         /// <summary>
         /// Each step of CPORT_MAXCOL_B0 adds two columns, so a field value of 0 gives 2 columns.
         /// </summary>
-        private int colCount => ((int)EVKitGUI.RegMaps[RegisterSpace.AFEPanel].BitFields["CPORT_MAXCOL_B0"].Value + 1) * I2SChannelCount;
+        private int colCount => ((int)EVKitGUI.RegMaps[RegisterSpace.SWMaster].BitFields["CPORT_MAXCOL_B0"].Value + 1) * I2SChannelCount;
         private int frameSize => rowCount * colCount;
-        private int hstart { get { return (int)EVKitGUI.RegMaps[RegisterSpace.AFEPanel].BitFields["DP2_HSTART_B0"].Value; } set { RaiseBitFieldChanged("DP2_HSTART_B0", value, RegisterSpace.AFEPanel); } }
-        private int hstop { get { return (int)EVKitGUI.RegMaps[RegisterSpace.AFEPanel].BitFields["DP2_HSTOP_B0"].Value; } set { RaiseBitFieldChanged("DP2_HSTOP_B0", value, RegisterSpace.AFEPanel); } }
+        private int hstart { get { return (int)EVKitGUI.RegMaps[RegisterSpace.SWMaster].BitFields["DP2_HSTART_B0"].Value; } set { RaiseBitFieldChanged("DP2_HSTART_B0", value, RegisterSpace.SWMaster); } }
+        private int hstop { get { return (int)EVKitGUI.RegMaps[RegisterSpace.SWMaster].BitFields["DP2_HSTOP_B0"].Value; } set { RaiseBitFieldChanged("DP2_HSTOP_B0", value, RegisterSpace.SWMaster); } }
         private int hwidth 
         {
             get
             {
-                int start = (int)EVKitGUI.RegMaps[RegisterSpace.AFEPanel].BitFields["DP2_HSTART_B0"].Value;
-                int stop = (int)EVKitGUI.RegMaps[RegisterSpace.AFEPanel].BitFields["DP2_HSTOP_B0"].Value;
+                int start = (int)EVKitGUI.RegMaps[RegisterSpace.SWMaster].BitFields["DP2_HSTART_B0"].Value;
+                int stop = (int)EVKitGUI.RegMaps[RegisterSpace.SWMaster].BitFields["DP2_HSTOP_B0"].Value;
                 return stop - start + 1;
             }
         }
@@ -63,17 +63,17 @@ namespace MAX98363
         /// The register holds the interval minus one. The property adds it back on read and
         /// subtracts it on write.
         /// </summary>
-        private int sampleInterval { get { return (int)EVKitGUI.RegMaps[RegisterSpace.AFEPanel].BitFields["DP2_SAMPINT_B0"].Value + 1; } set { RaiseBitFieldChanged("DP2_SAMPINT_B0", value - 1, RegisterSpace.AFEPanel); } }
+        private int sampleInterval { get { return (int)EVKitGUI.RegMaps[RegisterSpace.SWMaster].BitFields["DP2_SAMPINT_B0"].Value + 1; } set { RaiseBitFieldChanged("DP2_SAMPINT_B0", value - 1, RegisterSpace.SWMaster); } }
 
         private bool Ch1EnStatus
         {
             get
             {
-                return EVKitGUI.RegMaps[RegisterSpace.AFEPanel].BitFields["DP2_EN_CH1_B0"].Value == 1;
+                return EVKitGUI.RegMaps[RegisterSpace.SWMaster].BitFields["DP2_EN_CH1_B0"].Value == 1;
             }
             set
             {
-                RaiseBitFieldChanged("DP2_EN_CH1_B0", value ? 1 : 0, RegisterSpace.AFEPanel);
+                RaiseBitFieldChanged("DP2_EN_CH1_B0", value ? 1 : 0, RegisterSpace.SWMaster);
             }
         }
 
@@ -81,11 +81,11 @@ namespace MAX98363
         {
             get
             {
-                return EVKitGUI.RegMaps[RegisterSpace.AFEPanel].BitFields["DP2_EN_CH2_B0"].Value == 1;
+                return EVKitGUI.RegMaps[RegisterSpace.SWMaster].BitFields["DP2_EN_CH2_B0"].Value == 1;
             }
             set
             {
-                RaiseBitFieldChanged("DP2_EN_CH2_B0", value ? 1 : 0, RegisterSpace.AFEPanel);
+                RaiseBitFieldChanged("DP2_EN_CH2_B0", value ? 1 : 0, RegisterSpace.SWMaster);
             }
         }
 
@@ -98,11 +98,11 @@ namespace MAX98363
         { 
             get
             { 
-                return (int)EVKitGUI.RegMaps[RegisterSpace.AFEPanel].BitFields["DP2_WORDLEN"].Value + 1; 
+                return (int)EVKitGUI.RegMaps[RegisterSpace.SWMaster].BitFields["DP2_WORDLEN"].Value + 1; 
             }
             set
             { 
-                RaiseBitFieldChanged("DP2_WORDLEN", value - 1, RegisterSpace.AFEPanel); 
+                RaiseBitFieldChanged("DP2_WORDLEN", value - 1, RegisterSpace.SWMaster); 
             }
         }
         #endregion
@@ -125,48 +125,48 @@ namespace MAX98363
 
         private void AddBitFieldControlMapping()
         {
-            AddCustomBitField("CPORT_MAXCOL_B0", RegisterSpace.AFEPanel, UpdateFrameSize);
-            AddCustomBitField("SW_CPORT_ROWCTRL", RegisterSpace.AFEPanel, UpdateFrameSize);
-            AddCustomBitField("Enable_Channel_1_Bank0", RegisterSpace.Base, RestrictControls);
+            AddCustomBitField("CPORT_MAXCOL_B0", RegisterSpace.SWMaster, UpdateFrameSize);
+            AddCustomBitField("SW_CPORT_ROWCTRL", RegisterSpace.SWMaster, UpdateFrameSize);
+            AddCustomBitField("Enable_Channel_1_Bank0", RegisterSpace.DUT, RestrictControls);
 
-            AddGenericMapping("SW_EN", RegisterSpace.Board, welrevexToggleButtonEN);
-            AddCustomBitField("SW_EN", RegisterSpace.Board, UpdateSWEN);
+            AddGenericMapping("SW_EN", RegisterSpace.AUDINT, welrevexToggleButtonEN);
+            AddCustomBitField("SW_EN", RegisterSpace.AUDINT, UpdateSWEN);
             AddCustomControl(welrevexToggleButtonEN, UpdateSWEN);
 
-            AddGenericMapping("SW_PB_SRC", RegisterSpace.Board, new List<WelrevexRadioButton>() { welrevexRadioButtonSourceI2S, welrevexRadioButtonSourceUSB });
-            AddCustomBitField("SW_PB_SRC", RegisterSpace.Board, UpdateI2SGroupBox);
+            AddGenericMapping("SW_PB_SRC", RegisterSpace.AUDINT, new List<WelrevexRadioButton>() { welrevexRadioButtonSourceI2S, welrevexRadioButtonSourceUSB });
+            AddCustomBitField("SW_PB_SRC", RegisterSpace.AUDINT, UpdateI2SGroupBox);
             AddCustomControl(welrevexRadioButtonSourceI2S, UpdateI2SGroupBox);
             AddCustomControl(welrevexRadioButtonSourceUSB, UpdateI2SGroupBox);
 
             AddCustomControl(welrevexComboBoxMCLKFreq, () => UpdateMCLK(ChangeSource.Control));
-            AddCustomBitField("BCLK_DIV", RegisterSpace.Board, () => UpdateBCLK(ChangeSource.BitField));
-            AddCustomBitField("LRCK_DIV", RegisterSpace.Board, () => UpdateLRCK(ChangeSource.BitField));
+            AddCustomBitField("BCLK_DIV", RegisterSpace.AUDINT, () => UpdateBCLK(ChangeSource.BitField));
+            AddCustomBitField("LRCK_DIV", RegisterSpace.AUDINT, () => UpdateLRCK(ChangeSource.BitField));
             AddCustomControl(welrevexComboBoxLRCLKFreq, () => UpdateLRCK(ChangeSource.Control));
-            AddGenericMapping("I2S_ROLE", RegisterSpace.Board, welrevexRadioButtonBLCLKDir0);
-            AddGenericMapping("SYNC_EDGE", RegisterSpace.Board, welrevexRadioButtonSyncEdge0);
+            AddGenericMapping("I2S_ROLE", RegisterSpace.AUDINT, welrevexRadioButtonBLCLKDir0);
+            AddGenericMapping("SYNC_EDGE", RegisterSpace.AUDINT, welrevexRadioButtonSyncEdge0);
 
-            AddCustomBitField("DP2_HSTART_B0", RegisterSpace.AFEPanel, () => UpdateHStart(ChangeSource.BitField));
+            AddCustomBitField("DP2_HSTART_B0", RegisterSpace.SWMaster, () => UpdateHStart(ChangeSource.BitField));
             AddCustomControl(welrevexComboBoxHSTART, () => UpdateHStart(ChangeSource.Control));
-            AddCustomBitField("DP2_HSTOP_B0", RegisterSpace.AFEPanel, () => UpdateHStop(ChangeSource.BitField));
+            AddCustomBitField("DP2_HSTOP_B0", RegisterSpace.SWMaster, () => UpdateHStop(ChangeSource.BitField));
             AddCustomControl(welrevexComboBoxHSTOP, () => UpdateHStop(ChangeSource.Control));
 
-            AddCustomControl(welrevexButtonSWReset, () => RaiseBitFieldChanged("BUSRST_EXE", 1, RegisterSpace.AFEPanel));
+            AddCustomControl(welrevexButtonSWReset, () => RaiseBitFieldChanged("BUSRST_EXE", 1, RegisterSpace.SWMaster));
             AddCustomControl(welrevexButtonDisClk, () => ClockStartStop());
 
-            AddCustomBitField("DP1_WORDLEN", RegisterSpace.AFEPanel, () => UpdateWordLength(ChangeSource.BitField));
+            AddCustomBitField("DP2_WORDLEN", RegisterSpace.SWMaster, () => UpdateWordLength(ChangeSource.BitField));
             AddCustomControl(textBoxWordLength, () => UpdateWordLength(ChangeSource.Control));
-            AddCustomBitField("DP2_SAMPINT_B0", RegisterSpace.AFEPanel, () => UpdateSampleInterval(ChangeSource.BitField));
+            AddCustomBitField("DP2_SAMPINT_B0", RegisterSpace.SWMaster, () => UpdateSampleInterval(ChangeSource.BitField));
 
-            AddGenericMapping("CLOCK_SCALE", RegisterSpace.AFEPanel, welrevexRadioButtonClockScale0);
-            AddCustomBitField("CLOCK_SCALE", RegisterSpace.AFEPanel, () => UpdateSWClock(ChangeSource.BitField));
+            AddGenericMapping("CLOCK_SCALE", RegisterSpace.SWMaster, welrevexRadioButtonClockScale0);
+            AddCustomBitField("CLOCK_SCALE", RegisterSpace.SWMaster, () => UpdateSWClock(ChangeSource.BitField));
             AddCustomControl(welrevexRadioButtonClockScale0, () => UpdateSWClock(ChangeSource.Control));
             AddCustomControl(welrevexRadioButtonClockScale1, () => UpdateSWClock(ChangeSource.Control));
             AddCustomControl(welrevexRadioButtonClockScale2, () => UpdateSWClock(ChangeSource.Control));
             AddCustomControl(welrevexRadioButtonClockScale3, () => UpdateSWClock(ChangeSource.Control));
 
-            AddCustomBitField("DP2_EN_CH1_B0", RegisterSpace.AFEPanel, () => UpdateSWCh1(ChangeSource.BitField));
+            AddCustomBitField("DP2_EN_CH1_B0", RegisterSpace.SWMaster, () => UpdateSWCh1(ChangeSource.BitField));
             AddCustomControl(welrevexCheckBoxCH1En, () => UpdateSWCh1(ChangeSource.Control));
-            AddCustomBitField("DP2_EN_CH2_B0", RegisterSpace.AFEPanel, () => UpdateSWCh2(ChangeSource.BitField));
+            AddCustomBitField("DP2_EN_CH2_B0", RegisterSpace.SWMaster, () => UpdateSWCh2(ChangeSource.BitField));
             AddCustomControl(welrevexCheckBoxCH2En, () => UpdateSWCh2(ChangeSource.Control));
         }
 
@@ -244,7 +244,7 @@ namespace MAX98363
                         newValue = 0x0;
                         break;
                 }
-                RaiseBitFieldChanged("Base_Clock_Freq", newValue, RegisterSpace.Base);
+                RaiseBitFieldChanged("Base_Clock_Freq", newValue, RegisterSpace.DUT);
             }
 
             // The LRCLK list is rebuilt for the new MCLK before UpdateLRCK searches it. A rate
@@ -273,7 +273,7 @@ namespace MAX98363
             {
                 // BCLK is MCLK over the divider field plus one. For example, 24.576 MHz with a
                 // field value of 7 gives 3.072 MHz.
-                BCLKFreq = SafeDivide(MCLKFreq, (int)(EVKitGUI.RegMaps[RegisterSpace.Board].BitFields["BCLK_DIV"].Value + 1));
+                BCLKFreq = SafeDivide(MCLKFreq, (int)(EVKitGUI.RegMaps[RegisterSpace.AUDINT].BitFields["BCLK_DIV"].Value + 1));
                 textBoxBCLKFreq.Text = BCLKFreq / 1000.0 + " kHz";
             }
         }
@@ -286,8 +286,8 @@ namespace MAX98363
             {
                 // LRCLK is rebuilt from the board dividers: MCLK / (BCLK_DIV + 1) / (LRCK_DIV + 1)
                 // / 2.
-                int bclkFreq = SafeDivide(MCLKFreq, (int)(EVKitGUI.RegMaps[RegisterSpace.Board].BitFields["BCLK_DIV"].Value + 1));
-                int bclkPerFrame = SafeDivide(bclkFreq, (int)(EVKitGUI.RegMaps[RegisterSpace.Board].BitFields["LRCK_DIV"].Value + 1));
+                int bclkFreq = SafeDivide(MCLKFreq, (int)(EVKitGUI.RegMaps[RegisterSpace.AUDINT].BitFields["BCLK_DIV"].Value + 1));
+                int bclkPerFrame = SafeDivide(bclkFreq, (int)(EVKitGUI.RegMaps[RegisterSpace.AUDINT].BitFields["LRCK_DIV"].Value + 1));
                 LRCLKFreq = SafeDivide(bclkPerFrame, 2);
             }
 
@@ -338,12 +338,12 @@ namespace MAX98363
                 // 32-bit channels, 512 / 64 = 8, and the field is written as 7 because it holds
                 // divider minus one.
                 int BCLK_DIV = SafeDivide(remainder, bclkPerFrame);
-                RaiseBitFieldChanged("BCLK_DIV", BCLK_DIV - 1, RegisterSpace.Board);
+                RaiseBitFieldChanged("BCLK_DIV", BCLK_DIV - 1, RegisterSpace.AUDINT);
                 // Force BCLK to update if value did not change in the above line
                 UpdateBCLK(ChangeSource.Dependency);
 
                 // Modify LRCK to BitField ticks            
-                RaiseBitFieldChanged("LRCK_DIV", bclkPerFrame - 1, RegisterSpace.Board);
+                RaiseBitFieldChanged("LRCK_DIV", bclkPerFrame - 1, RegisterSpace.AUDINT);
                 // LRCK should always change, no need to force updated
             }
 
@@ -394,7 +394,7 @@ namespace MAX98363
             {
                 // The shift maps field values 0..3 to dividers 2, 4, 8 and 16, matching the four
                 // radio button labels.
-                int freqScale = 2 << (int)EVKitGUI.RegMaps[RegisterSpace.AFEPanel].BitFields["CLOCK_SCALE"].Value;
+                int freqScale = 2 << (int)EVKitGUI.RegMaps[RegisterSpace.SWMaster].BitFields["CLOCK_SCALE"].Value;
                 SW_CLKFreq = SafeDivide(MCLKFreq, freqScale);
                 // MCLK 32 MHz cannot use the divide-by-2 setting, so the user is told to pick
                 // another divider.
@@ -489,11 +489,11 @@ namespace MAX98363
 
             BitSlotFunction function;
 
-            int hstart = (int)EVKitGUI.RegMaps[RegisterSpace.AFEPanel].BitFields["DP2_HSTART_B0"].Value;
-            int hstop = (int)EVKitGUI.RegMaps[RegisterSpace.AFEPanel].BitFields["DP2_HSTOP_B0"].Value;
+            int hstart = (int)EVKitGUI.RegMaps[RegisterSpace.SWMaster].BitFields["DP2_HSTART_B0"].Value;
+            int hstop = (int)EVKitGUI.RegMaps[RegisterSpace.SWMaster].BitFields["DP2_HSTOP_B0"].Value;
 
-            bool ch1en = EVKitGUI.RegMaps[RegisterSpace.AFEPanel].BitFields["DP2_EN_CH1_B0"].Value == 1;
-            bool ch2en = EVKitGUI.RegMaps[RegisterSpace.AFEPanel].BitFields["DP2_EN_CH2_B0"].Value == 1;
+            bool ch1en = EVKitGUI.RegMaps[RegisterSpace.SWMaster].BitFields["DP2_EN_CH1_B0"].Value == 1;
+            bool ch2en = EVKitGUI.RegMaps[RegisterSpace.SWMaster].BitFields["DP2_EN_CH2_B0"].Value == 1;
 
             int intervalPosition = 0;
             int payload = 0;
@@ -627,13 +627,13 @@ namespace MAX98363
             }
             else
             {
-                if (!welrevexComboBoxHSTART.Items.Contains(hstart))
+                if (!welrevexComboBoxHSTART.Items.Contains(hstart.ToString()))
                 {
                     welrevexComboBoxHSTART.SelectedIndex = -1;
                 }
                 else
                 {
-                    welrevexComboBoxHSTART.SelectedItem = hstart;
+                    welrevexComboBoxHSTART.SelectedItem = hstart.ToString();
                 }
             }
 
@@ -665,13 +665,13 @@ namespace MAX98363
             }
             else
             {
-                if (!welrevexComboBoxHSTOP.Items.Contains(hstop))
+                if (!welrevexComboBoxHSTOP.Items.Contains(hstop.ToString()))
                 {
                     welrevexComboBoxHSTOP.SelectedIndex = -1;
                 }
                 else
                 {
-                    welrevexComboBoxHSTOP.SelectedItem = hstop;
+                    welrevexComboBoxHSTOP.SelectedItem = hstop.ToString();
                 }
             }
 
@@ -704,7 +704,7 @@ namespace MAX98363
                 // a whole number of both. With 96 bit slots per frame and an interval of 512, the
                 // LCM is 1536. 1536 / 96 = 16 frames, written as 15.
                 var gcf = GetLCM(frameSize, sampleInterval);
-                RaiseBitFieldChanged("SSP_NUM_FRAMES", SafeDivide(gcf, frameSize) - 1, RegisterSpace.AFEPanel);
+                RaiseBitFieldChanged("SSP_NUM_FRAMES", SafeDivide(gcf, frameSize) - 1, RegisterSpace.SWMaster);
             }
 
             textBoxSampInt.Text = sampleInterval.ToString() + " BitSlots";
@@ -769,12 +769,12 @@ namespace MAX98363
             // The button caption is the clock state. Any other caption makes a click do nothing.
             if (welrevexButtonDisClk.Text == "Disable Clock")
             {
-                RaiseBitFieldChanged("CLKSTP_EXE", 1, RegisterSpace.AFEPanel);
+                RaiseBitFieldChanged("CLKSTP_EXE", 1, RegisterSpace.SWMaster);
                 welrevexButtonDisClk.Text = "Enable Clock";
             }
             else if (welrevexButtonDisClk.Text == "Enable Clock")
             {
-                RaiseBitFieldChanged("MSTWAKE_EXE", 1, RegisterSpace.AFEPanel);
+                RaiseBitFieldChanged("MSTWAKE_EXE", 1, RegisterSpace.SWMaster);
                 welrevexButtonDisClk.Text = "Disable Clock";
             }
         }
