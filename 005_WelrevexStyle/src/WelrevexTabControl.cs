@@ -33,5 +33,20 @@ namespace WelrevexStyle
                 TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine);
             base.OnDrawItem(e);
         }
+
+        /// <summary>
+        /// Shows only the selected page: mono keeps showing the old page when a page is inserted in
+        /// front of the selected one.
+        /// </summary>
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            foreach (TabPage page in this.TabPages)
+            {
+                if (page != this.SelectedTab)
+                    page.Hide();
+            }
+            this.SelectedTab?.Show();
+            base.OnLayout(levent);
+        }
     }
 }

@@ -1,0 +1,61 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CommManager;
+using EVKitGUILibrary;
+using RegisterMapTypes;
+
+/// <summary>
+/// Starts the program through Program.Main, on the default stand-in board, runs a test body on its
+/// main window once the window has loaded (connected and read), and closes it again.
+/// </summary>
+internal static class ProgramWindow
+{
+    public const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
+    public static void Run(Action<EVKitGUI> body)
+    {
+        // EVKitGUI keeps its register maps in a static dictionary, which Main fills afresh.
+        ((Dictionary<RegisterSpace, RegMap>)typeof(EVKitGUI).GetField("_RegMaps", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
+        var settings = typeof(EVKitGUI).Assembly.GetType("EVKitGUILibrary.Properties.Settings");
+        settings.GetProperty("DisableSplash").SetValue(settings.GetProperty("Default").GetValue(null), true);
+
+        Exception failure = null;
+        var timer = new Timer { Interval = 100 };
+        timer.Tick += (s, e) =>
+        {
+            var gui = Application.OpenForms.OfType<EVKitGUI>().FirstOrDefault();
+            // Not from a DoEvents inside the window's own handlers (its Load connects and reads all).
+            if (gui == null || !gui.Visible || new System.Diagnostics.StackTrace().GetFrames().Any(f => f.GetMethod()?.Name == "DoEvents"))
+                return;
+            timer.Stop();
+            try { body(gui); }
+            catch (Exception ex) { failure = ex; }
+            finally { gui.Close(); }
+        };
+        timer.Start();
+        typeof(MAX98363.AMPForm).Assembly.EntryPoint.Invoke(null, null);
+        timer.Dispose();
+        if (failure != null)
+            throw new Exception(failure.Message, failure);
+    }
+
+    public static void Click(this EVKitGUI gui, string handler) =>
+        typeof(EVKitGUI).GetMethod(handler, Private).Invoke(gui, new object[] { gui, EventArgs.Empty });
+
+    public static T Field<T>(this EVKitGUI gui, string name) => (T)typeof(EVKitGUI).GetField(name, Private).GetValue(gui);
+
+    public static IEnumerable<Control> All(this Control control) =>
+        control.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(x.All()));
+
+    /// <summary>The stand-in board's DUT register at device 0x00.</summary>
+    public static byte Dut(this EVKitGUI gui, int address)
+    {
+        var ai4 = gui.Field<global::CommManager.CommManager>("commManager").AUDINT4;
+        byte[] b = new byte[1];
+        ai4.DutSWReadRegisters(0x00, (ushort)address, 1, ref b);
+        return b[0];
+    }
+}
