@@ -433,6 +433,8 @@ namespace EVKitGUILibrary
             {
                 displayedREVID = newRevID;
                 RedrawRegMap(RegisterSpace.DUT);
+                // The redrawn map holds the file's POR values, so the REVID just read is put back.
+                DUTRegMap.SetRegister(RevIDAddress, newRevID);
                 buttonReadAll_Click(this, EventArgs.Empty);
             }
         }
@@ -441,14 +443,13 @@ namespace EVKitGUILibrary
         {
             if (ActiveCommAddress == GroupCommAddress)
                 return;
-            foreach (byte id in devIDs)
+            for (int i = 0; i < devIDs.Count; i++)
             {
+                byte id = devIDs[i];
                 if (id != 0xFF)
                 {
-                    // IndexOf gives the first match, so when two IDs have equal byte values, both
-                    // are stored at the first ID address.
-                    DUTRegMap.SetRegister(DevIDAddresses[devIDs.IndexOf(id)], id);
-                    registerMapForms?.Where(x => x.RegisterSpace == RegisterSpace.DUT).ToList().ForEach(x => x.UpdateRegisterValue(DevIDAddresses[devIDs.IndexOf(id)]));
+                    DUTRegMap.SetRegister(DevIDAddresses[i], id);
+                    registerMapForms?.Where(x => x.RegisterSpace == RegisterSpace.DUT).ToList().ForEach(x => x.UpdateRegisterValue(DevIDAddresses[i]));
                 }
             }
         }
@@ -585,8 +586,10 @@ namespace EVKitGUILibrary
             DUT_Connect();
             #endregion
             #region Trigger read all registers if not disabled
-            // This runs after DUT_Connect so the read goes to the connected device.
-            buttonReadAll_Click(this, EventArgs.Empty); // read all registers after establishing the connection
+            // This runs after DUT_Connect so the read goes to the connected device; in demo mode Read All
+            // is disabled and skipped.
+            if (buttonReadAll.Enabled)
+                buttonReadAll_Click(this, EventArgs.Empty); // read all registers after establishing the connection
             #endregion
         }
 

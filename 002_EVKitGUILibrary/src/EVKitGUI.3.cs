@@ -220,12 +220,12 @@ namespace EVKitGUILibrary
             if(commManager.ConnectedInterfaces.Count() == 0)
             {
                 ClearStatusStrip();
+                EnterDemoMode();
 
-                //Update Status Strip
+                //Update Status Strip (after demo mode, so its "Demo Mode" alert does not hide this one)
                 WriteToStatusStrip("Interface Not Found", StatusStripMessageType.Alert);
                 WriteToStatusStrip("EV System Not Ready", StatusStripMessageType.Status);
 
-                EnterDemoMode();
                 return false;
             }
             else
@@ -431,6 +431,7 @@ namespace EVKitGUILibrary
             this.buttonWriteAll.Enabled = false;
             this.readAllToolStripMenuItem.Enabled = false;
             this.writeAllToolStripMenuItem.Enabled = false;
+            this.readRevIDToolStripMenuItem.Enabled = false;
 
             Application.DoEvents();
         }
@@ -451,6 +452,7 @@ namespace EVKitGUILibrary
             this.buttonWriteAll.Enabled = true;
             this.readAllToolStripMenuItem.Enabled = true;
             this.writeAllToolStripMenuItem.Enabled = true;
+            this.readRevIDToolStripMenuItem.Enabled = true;
 
             Application.DoEvents();
         }
@@ -565,7 +567,7 @@ namespace EVKitGUILibrary
                 Title = "Load Reg Map Table for RegMap IPXACT Creation",
                 AddExtension = true,
                 Filter = Application.ProductName + " Bit Field Table (*." + 
-                    ".csv" + ")|*." + ".csv",
+                    "csv" + ")|*." + "csv",
                 FilterIndex = 1
             };
             if (regMapFileDialog.ShowDialog() == DialogResult.OK)
@@ -615,9 +617,9 @@ namespace EVKitGUILibrary
                     while (!sr.EndOfStream)
                     {
                         // Splits on every comma with no quote handling, so a name holding a comma
-                        // shifts the columns; the export below wraps register names in quotes, and
-                        // those quotes are kept in the XML as part of the name.
-                        string[] readLine = sr.ReadLine().Split(',');
+                        // shifts the columns; the quotes the export below puts around register
+                        // names are dropped.
+                        string[] readLine = sr.ReadLine().Replace("\"", "").Split(',');
                         if (header)
                         {
                             string msg = "Bit Field Table must have the following ordered Columns:\n\nBit Field Name\nRegister Name\nRegister Address\nWidth\nOffset\nPOR\nAccess Type";
@@ -735,8 +737,8 @@ namespace EVKitGUILibrary
                                 new XElement(bitWidthName, readLine[3]),
                                 new XElement(accessName, accessType)));
 
-                            //Update individual bit field's POR value then continue to next line until register changes
-                            regSize += Convert.ToInt32(readLine[5], 16);
+                            //Update individual bit field's POR value at its offset then continue to next line until register changes
+                            regSize += Convert.ToInt32(readLine[5], 16) << Convert.ToInt32(readLine[4]);
                         }
 
                     }
@@ -747,14 +749,14 @@ namespace EVKitGUILibrary
 
                 // Save the output file location
                 string inFileName = Path.GetFileName(regMapFileDialog.FileName).Split('.')[0] + ".xml";
-                string outFileDir = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + @"\Converted_BFTableFiles";
+                string outFileDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), "Converted_BFTableFiles");
                 if (!Directory.Exists(outFileDir))
                 {
                     Directory.CreateDirectory(outFileDir);
                 }
 
                 //Write to file
-                File.WriteAllText(outFileDir + "\\" + inFileName, spiritDoc.ToString());
+                File.WriteAllText(Path.Combine(outFileDir, inFileName), spiritDoc.ToString());
             }
         }
 
@@ -778,7 +780,7 @@ namespace EVKitGUILibrary
                     if (bf as BitField != null)
                     {
                         // Register names are quoted so commas inside them survive in spreadsheets;
-                        // the importer above does not strip these quotes.
+                        // the importer above strips these quotes.
                         output += ((BitField)bf).RegisterName + "\",0x"
                                + ((BitField)bf).RegisterAddress.ToString("X4") 
                                + ",";
@@ -868,7 +870,7 @@ namespace EVKitGUILibrary
             }
             else
             {
-                Process.Start(this.JiraWebLink);
+                OpenWebLink(this.JiraWebLink);
             }
         }
     }

@@ -26,7 +26,7 @@ namespace EVKitGUILibrary
                 MessageBox.Show("This link is not implemented");
                 return;
             }
-            Process.Start(BoardTrackerWebLink);
+            OpenWebLink(BoardTrackerWebLink);
         }
         private void regmapToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -35,7 +35,7 @@ namespace EVKitGUILibrary
                 MessageBox.Show("This link is not implemented");
                 return;
             }
-            Process.Start(RegmapWebLink);
+            OpenWebLink(RegmapWebLink);
         }
         private void eVKitHardwareToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -44,7 +44,7 @@ namespace EVKitGUILibrary
                 MessageBox.Show("This link is not implemented");
                 return;
             }
-            Process.Start(EvkitHardwareWebLink);
+            OpenWebLink(EvkitHardwareWebLink);
         }
         private void revisionHistoryToolStripMenuItem_Click(object sender, EventArgs e)
         {

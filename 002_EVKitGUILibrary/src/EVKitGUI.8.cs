@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Deployment.Application;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using CommManager;
@@ -35,6 +38,54 @@ namespace EVKitGUILibrary
         private static string ClickOnceVersion()
         {
             return ApplicationDeployment.IsNetworkDeployed ? ApplicationDeployment.CurrentDeployment.CurrentVersion.ToString() : null;
+        }
+
+        // Ctrl+Shift+T shows GUI test mode, Ctrl+Shift+D the dev tools.
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (keyData == (Keys.Control | Keys.Shift | Keys.T))
+                ShowGUITestMode();
+            else if (keyData == (Keys.Control | Keys.Shift | Keys.D))
+                ShowDevMode();
+            else
+                return base.ProcessCmdKey(ref msg, keyData);
+            return true;
+        }
+
+        #region Export
+        private void exportIPXACTXMLToRegMapFileToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            SaveExportFile("Export IPXACT XML to RegMap File", "xml", RaiseDUTPDPFileNeeded(displayedREVID)[0]);
+        }
+
+        private void exportRevisionHistoryFileToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (StreamReader reader = new StreamReader(Assembly.GetEntryAssembly().GetManifestResourceStream(Application.ProductName + "." + ReleaseNotesInternalFileName)))
+                SaveExportFile("Export Revision History File", "txt", reader.ReadToEnd());
+        }
+
+        private void SaveExportFile(string title, string extension, string text)
+        {
+            SaveFileDialog saveFileDialog = new SaveFileDialog
+            {
+                Title = title,
+                DefaultExt = extension,
+                AddExtension = true,
+                Filter = extension.ToUpper() + " files (*." + extension + ")|*." + extension
+            };
+            if (saveFileDialog.ShowDialog() == DialogResult.OK)
+                File.WriteAllText(saveFileDialog.FileName, text);
+        }
+        #endregion
+
+        /// <summary>
+        /// Opens a web link; where no browser can be started (e.g. under mono without one) the
+        /// address is shown instead.
+        /// </summary>
+        private static void OpenWebLink(string link)
+        {
+            try { Process.Start(link); }
+            catch (System.ComponentModel.Win32Exception) { MessageBox.Show("No web browser could be started. The link is:" + Environment.NewLine + link); }
         }
 
         #region Logged Register Access

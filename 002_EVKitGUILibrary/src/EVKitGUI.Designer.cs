@@ -131,8 +131,6 @@ namespace EVKitGUILibrary
             this.saveCtrl,
             this.saveCtrlAndTest,
             this.exportToolStripMenuItem,
-            this.exportIPXACTXMLToRegMapFileToolStripMenuItem,
-            this.exportRevisionHistoryFileToolStripMenuItem,
             this.toolStripMenuItem3,
             this.exitToolStripMenuItem});
             this.filieToolStripMenuItem.Name = "filieToolStripMenuItem";
@@ -163,6 +161,9 @@ namespace EVKitGUILibrary
             // 
             // exportToolStripMenuItem
             // 
+            this.exportToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.exportIPXACTXMLToRegMapFileToolStripMenuItem,
+            this.exportRevisionHistoryFileToolStripMenuItem});
             this.exportToolStripMenuItem.Name = "exportToolStripMenuItem";
             this.exportToolStripMenuItem.Size = new System.Drawing.Size(252, 22);
             this.exportToolStripMenuItem.Text = "Export";
@@ -174,6 +175,7 @@ namespace EVKitGUILibrary
             this.exportIPXACTXMLToRegMapFileToolStripMenuItem.Size = new System.Drawing.Size(252, 22);
             this.exportIPXACTXMLToRegMapFileToolStripMenuItem.Text = "Export IPXACT XML to RegMap File";
             this.exportIPXACTXMLToRegMapFileToolStripMenuItem.Visible = false;
+            this.exportIPXACTXMLToRegMapFileToolStripMenuItem.Click += new System.EventHandler(this.exportIPXACTXMLToRegMapFileToolStripMenuItem_Click);
             // 
             // exportRevisionHistoryFileToolStripMenuItem
             // 
@@ -181,6 +183,7 @@ namespace EVKitGUILibrary
             this.exportRevisionHistoryFileToolStripMenuItem.Size = new System.Drawing.Size(252, 22);
             this.exportRevisionHistoryFileToolStripMenuItem.Text = "Export Revision History File";
             this.exportRevisionHistoryFileToolStripMenuItem.Visible = false;
+            this.exportRevisionHistoryFileToolStripMenuItem.Click += new System.EventHandler(this.exportRevisionHistoryFileToolStripMenuItem_Click);
             // 
             // toolStripMenuItem3
             // 
@@ -235,6 +238,7 @@ namespace EVKitGUILibrary
             this.resetToolStripMenuItem.Name = "resetToolStripMenuItem";
             this.resetToolStripMenuItem.Size = new System.Drawing.Size(252, 22);
             this.resetToolStripMenuItem.Text = "&Reset";
+            this.resetToolStripMenuItem.Visible = false;
             this.resetToolStripMenuItem.Click += new System.EventHandler(this.resetToolStripMenuItem_Click);
             // 
             // readAllToolStripMenuItem

@@ -295,6 +295,7 @@ namespace EVKitGUILibrary
             set {
                 hasResetBitField = true;
                 welrevexButtonReset.Visible = true;
+                resetToolStripMenuItem.Visible = true;
                 _rstBitName = value;
 
                 IBitField reset;
@@ -556,8 +557,8 @@ namespace EVKitGUILibrary
 
         private void NonWelrevex_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("https://www.gnu.org/licenses/gpl-3.0.txt");
-            System.Diagnostics.Process.Start("https://www.gnu.org/licenses/lgpl-3.0.txt");
+            OpenWebLink("https://www.gnu.org/licenses/gpl-3.0.txt");
+            OpenWebLink("https://www.gnu.org/licenses/lgpl-3.0.txt");
         }
 
         private void toggleSplashScreenHide(object sender, EventArgs e)

@@ -284,11 +284,10 @@ namespace MAX98363
 
             if (source == ChangeSource.BitField)
             {
-                // LRCLK is rebuilt from the board dividers: MCLK / (BCLK_DIV + 1) / (LRCK_DIV + 1)
-                // / 2.
+                // LRCLK is rebuilt from the board dividers: MCLK / (BCLK_DIV + 1) / (LRCK_DIV + 1).
                 int bclkFreq = SafeDivide(MCLKFreq, (int)(EVKitGUI.RegMaps[RegisterSpace.AUDINT].BitFields["BCLK_DIV"].Value + 1));
                 int bclkPerFrame = SafeDivide(bclkFreq, (int)(EVKitGUI.RegMaps[RegisterSpace.AUDINT].BitFields["LRCK_DIV"].Value + 1));
-                LRCLKFreq = SafeDivide(bclkPerFrame, 2);
+                LRCLKFreq = bclkPerFrame;
             }
 
             if (source == ChangeSource.BitField || source == ChangeSource.Dependency)

@@ -83,12 +83,19 @@ namespace AUDINTStubs
 
         protected bool Present(string store) => Connected && memory.ContainsKey(store);
 
+        /// <summary>
+        /// The DUT's revision ID at 0x21FF is read-only: the test-mode code written there is not kept.
+        /// </summary>
         protected bool Write(string store, int reg, IEnumerable<byte> data)
         {
             if (!Present(store))
                 return false;
             foreach (byte b in data)
-                memory[store][reg++] = b;
+            {
+                if (reg != 0x21FF || store == "FPGA" || store == "SWM")
+                    memory[store][reg] = b;
+                reg++;
+            }
             return true;
         }
 
