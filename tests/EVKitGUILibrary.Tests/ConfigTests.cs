@@ -12,15 +12,11 @@ public class ConfigTests
 {
     const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
 
-    static string Reg(string name, int address) =>
-        $"<spirit:register><spirit:name>{name}</spirit:name><spirit:addressOffset>0x{address:X4}</spirit:addressOffset><spirit:size>8</spirit:size>" +
-        $"<spirit:field><spirit:name>{name}_F</spirit:name><spirit:bitOffset>0</spirit:bitOffset><spirit:bitWidth>8</spirit:bitWidth><spirit:access>read-write</spirit:access></spirit:field></spirit:register>";
-
     static readonly string DutMap =
         "<?xml version=\"1.0\" encoding=\"utf-8\"?><spirit:component xmlns:spirit=\"http://www.spiritconsortium.org/XMLSchema/SPIRIT/1685-2009\">" +
         "<spirit:vendor>evkit</spirit:vendor><spirit:library>regmap</spirit:library><spirit:name>T</spirit:name><spirit:version>1.0</spirit:version>" +
         "<spirit:memoryMaps><spirit:memoryMap><spirit:name>T</spirit:name><spirit:addressBlock><spirit:name>B</spirit:name><spirit:baseAddress>0x0</spirit:baseAddress>" +
-        Reg("VOL", 0x2010) + Reg("CFG", 0x2011) + Reg("TST", 0x2110) +
+        EVKitGUITests.Reg("VOL", 0x2010) + EVKitGUITests.Reg("CFG", 0x2011) + EVKitGUITests.Reg("TST", 0x2110) +
         "</spirit:addressBlock></spirit:memoryMap></spirit:memoryMaps></spirit:component>";
 
     [Fact]

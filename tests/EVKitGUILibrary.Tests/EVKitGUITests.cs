@@ -11,7 +11,7 @@ public class EVKitGUITests
 {
     const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
 
-    static string Reg(string name, int address) =>
+    internal static string Reg(string name, int address) =>
         $"<spirit:register><spirit:name>{name}</spirit:name><spirit:addressOffset>0x{address:X4}</spirit:addressOffset><spirit:size>8</spirit:size>" +
         $"<spirit:field><spirit:name>{name}_F</spirit:name><spirit:bitOffset>0</spirit:bitOffset><spirit:bitWidth>8</spirit:bitWidth><spirit:access>read-write</spirit:access></spirit:field></spirit:register>";
 
