@@ -344,30 +344,12 @@ namespace EVKitGUILibrary
                             FilteredMap = FilteredMap.Where(x => x.RegisterAddress != RevIDAddress);
                             FilteredMap = FilteredMap.Where(x => !OTPRegisters.Contains(x.RegisterAddress));
                         }
+                        WriteToStatusStrip("Write All Started", StatusStripMessageType.Alert);
+
                         // As in Read All, each group of writes is preceded by the condition writes
                         // it needs, and the conditions are restored after every group in this
                         // space.
-                        List<RegistersWithConditions> writeConditions = AddWriteConditions(currMapSpace, FilteredMap, out List<(int RegisterAddress, byte WriteValue)> newConditions);
-
-                        WriteToStatusStrip("Write All Started", StatusStripMessageType.Alert);
-
-                        foreach (RegistersWithConditions r in writeConditions)
-                        {
-                            foreach (var c in r.Conditions)
-                            {
-                                Comm_WriteByteAndLog(currMapSpace, c.RegisterAddress, c.WriteValue);
-                                RegMaps[currMapSpace].SetRegister(c.RegisterAddress, c.WriteValue);
-                            }
-                            UpdateGUIENState();
-                            // Only the batch write result counts toward success; failures of the
-                            // single condition writes are not recorded.
-                            WriteAllSuccessful &= Comm_WriteBytesAndLog(currMapSpace, r.Registers.Select(x => ((int, byte))(x.Item1, x.Item2)).ToList());
-                        }//put conditions back to normal
-                        foreach (var c in newConditions)
-                        {
-                            Comm_WriteByteAndLog(currMapSpace, c.RegisterAddress, c.WriteValue);
-                            RegMaps[currMapSpace].SetRegister(c.RegisterAddress, c.WriteValue);
-                        }
+                        WriteAllSuccessful &= WriteWithConditions(currMapSpace, FilteredMap.ToList(), true);
                     }
                 }
 

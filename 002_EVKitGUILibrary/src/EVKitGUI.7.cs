@@ -84,9 +84,8 @@ namespace EVKitGUILibrary
         }
 
         /// <summary>
-        /// Writes saved registers of one space to ActiveCommAddress with Write All's filters, each group from
-        /// AddWriteConditions behind its condition writes, then the condition restores. The register map
-        /// follows every write when updateMap is set. Returns false on a bus error.
+        /// Writes saved registers of one space to ActiveCommAddress with Write All's filters and its
+        /// conditions. The register map follows every write when updateMap is set. Returns false on a bus error.
         /// </summary>
         private bool WriteLoadedRegisters(RegisterSpace registerSpace, List<(int RegisterAddress, byte WriteValue)> registers, bool testRegisters, bool updateMap)
         {
@@ -105,29 +104,41 @@ namespace EVKitGUILibrary
             if (toWrite.Count == 0)
             { return true; }
 
+            bool success = WriteWithConditions(registerSpace, toWrite, updateMap);
+            if (updateMap)
+            { toWrite.ForEach(x => regMap.SetRegister(x.RegisterAddress, x.WriteValue)); }
+            return success;
+        }
+
+        /// <summary>
+        /// Writes registers of one space to ActiveCommAddress, each group from AddWriteConditions behind its
+        /// condition writes, then the condition restores; with updateMap the register map follows the
+        /// condition writes. Only the batch write results count toward success; failures of the single
+        /// condition writes are not recorded.
+        /// </summary>
+        private bool WriteWithConditions(RegisterSpace registerSpace, List<(int RegisterAddress, byte WriteValue)> registers, bool updateMap)
+        {
             bool success = true;
-            List<RegistersWithConditions> writeConditions = AddWriteConditions(registerSpace, toWrite, out List<(int RegisterAddress, byte WriteValue)> conditionRestores);
+            List<RegistersWithConditions> writeConditions = AddWriteConditions(registerSpace, registers, out List<(int RegisterAddress, byte WriteValue)> conditionRestores);
             foreach (RegistersWithConditions r in writeConditions)
             {
                 foreach (var c in r.Conditions)
-                {
-                    success &= Comm_WriteByteAndLog(registerSpace, c.RegisterAddress, c.WriteValue);
-                    if (updateMap)
-                    { regMap.SetRegister(c.RegisterAddress, c.WriteValue); }
-                }
+                { WriteCondition(registerSpace, c, updateMap); }
                 if (updateMap)
                 { UpdateGUIENState(); }
-                success &= Comm_WriteBytesAndLog(registerSpace, r.Registers);
-                if (updateMap)
-                { r.Registers.ForEach(x => regMap.SetRegister(x.RegisterAddress, x.WriteValue)); }
+                success &= Comm_WriteBytesAndLog(registerSpace, r.Registers.Select(x => ((int, byte))(x.Item1, x.Item2)).ToList());
             }
+            //put conditions back to normal
             foreach (var c in conditionRestores)
-            {
-                success &= Comm_WriteByteAndLog(registerSpace, c.RegisterAddress, c.WriteValue);
-                if (updateMap)
-                { regMap.SetRegister(c.RegisterAddress, c.WriteValue); }
-            }
+            { WriteCondition(registerSpace, c, updateMap); }
             return success;
+        }
+
+        private void WriteCondition(RegisterSpace registerSpace, (int RegisterAddress, byte WriteValue) condition, bool updateMap)
+        {
+            Comm_WriteByteAndLog(registerSpace, condition.RegisterAddress, condition.WriteValue);
+            if (updateMap)
+            { RegMaps[registerSpace].SetRegister(condition.RegisterAddress, condition.WriteValue); }
         }
         #endregion
     }
