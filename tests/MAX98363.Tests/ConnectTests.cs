@@ -14,18 +14,14 @@ public class ConnectTests
 {
     private static global::CommManager.CommManager Comm(EVKitGUI gui) => gui.Field<global::CommManager.CommManager>("commManager");
 
-    private static AUDINT4Comms.AI4COM Ai4(EVKitGUI gui) => Comm(gui).AUDINT4;
-
     private static byte Map(int address, RegisterSpace space = RegisterSpace.DUT) => EVKitGUI.RegMaps[space].Registers[address].Value;
 
-    private static byte Swm(EVKitGUI gui, int address) { byte[] b = new byte[1]; Ai4(gui).SWMasterReadRegisters((ushort)address, 1, ref b); return b[0]; }
-
-    private static void SetDut(EVKitGUI gui, int address, byte value) => Ai4(gui).DutSWWriteRegisters(0x00, (ushort)address, new[] { value });
+    private static void SetDut(EVKitGUI gui, int address, byte value) => gui.Board().DutSWWriteRegisters(0x00, (ushort)address, new[] { value });
 
     /// <summary>A chip of another revision: the stand-in keeps the REVID register read-only.</summary>
     private static void SetRevId(EVKitGUI gui, byte value) =>
         ((System.Collections.Generic.Dictionary<string, System.Collections.Generic.Dictionary<int, byte>>)typeof(AUDINTStubs.StubBoard)
-            .GetField("memory", ProgramWindow.Private).GetValue(Ai4(gui)))["SW:0"][0x21FF] = value;
+            .GetField("memory", ProgramWindow.Private).GetValue(gui.Board()))["SW:0"][0x21FF] = value;
 
     private static void Do(EVKitGUI gui, string handler) => ProgramWindow.Click(gui, handler);
 
@@ -98,11 +94,11 @@ public class ConnectTests
     {
         WithoutBoard(gui =>
         {
-            Ai4(gui).SetBoardAttached(true);
+            gui.Board().SetBoardAttached(true);
             AssertConnected(gui);
             Do(gui, "buttonSWEN1_Click");
             Assert.Equal(1, gui.Dut(0x181));
-            Ai4(gui).SetBoardAttached(false);
+            gui.Board().SetBoardAttached(false);
             Assert.StartsWith("Interface Not Found|", Strip(gui));
             AssertDemoMode(gui);
         });
@@ -156,8 +152,8 @@ public class ConnectTests
             SetDut(gui, 0x2001, 0x01);   // CLK_ERR_RAW
             SetDut(gui, 0x2004, 0x01);   // CLK_ERR_EN
             SetDut(gui, 0x2010, 0x30);
-            Ai4(gui).FPGAWriteRegisters(0x00, new byte[] { 0x01 });   // SW_EN
-            Ai4(gui).SWMasterWriteRegisters(0x121, new byte[] { 0x05 });
+            gui.Board().FPGAWriteRegisters(0x00, new byte[] { 0x01 });   // SW_EN
+            gui.Board().SWMasterWriteRegisters(0x121, new byte[] { 0x05 });
             Do(gui, "buttonReadAll_Click");
             Assert.Equal(new byte[] { 0x30, 0x01, 0x05 }, new[] { Map(0x2010), Map(0x00, RegisterSpace.AUDINT), Map(0x121, RegisterSpace.SWMaster) });
             var tab = gui.Field<System.Collections.Generic.List<RegisterMapForm>>("registerMapForms")[0].All().OfType<DataGridView>().Single();
@@ -188,15 +184,13 @@ public class ConnectTests
             swm.SetRegister(0x121, 0x05);
             swm.SetRegister(0x105, 0x05);   // ADDR_LB, skipped in batch writes
             swm.SetRegister(0x120, 0x01);   // DP1_EN_CH1_B0, a write condition of the space
-            Ai4(gui).SWMasterWriteRegisters(0x120, new byte[] { 0x01 });
+            gui.Board().SWMasterWriteRegisters(0x120, new byte[] { 0x01 });
             EVKitGUI.RegMaps[RegisterSpace.AUDINT].SetRegister(0x00, 0x01);
             gui.Field<RichTextBox>("richTextBoxLog").Clear();
             Do(gui, "writeAllToolStripMenuItem_Click");
 
             Assert.Equal(new byte[] { 0x22, 0, 0, 0, 0, 0, 0 }, dut.Select(x => gui.Dut(x)));
-            byte[] fpga = new byte[1];
-            Ai4(gui).FPGAReadRegisters(0x00, 1, ref fpga);
-            Assert.Equal(new byte[] { 0x01, 0x05, 0x00, 0x01 }, new[] { Swm(gui, 0x120), Swm(gui, 0x121), Swm(gui, 0x105), fpga[0] });
+            Assert.Equal(new byte[] { 0x01, 0x05, 0x00, 0x01 }, new[] { gui.Swm(0x120), gui.Swm(0x121), gui.Swm(0x105), gui.Fpga(0x00) });
             // DP1 enable off around the SW master writes, then put back.
             string log = Log(gui);
             int off = log.IndexOf("Write SWMaster Dev 0x00 Reg 0x0120 = 0x00"), data = log.IndexOf("Reg 0x0121 = 0x05"), back = log.LastIndexOf("Reg 0x0120 = 0x01");

@@ -17,12 +17,6 @@ public class DialogTests
 {
     private static BlockDiagramHZ30 Diagram(EVKitGUI gui) => (BlockDiagramHZ30)gui.Field<BlockDiagramForm>("blockDiagramForm");
 
-    private static AUDINT4Comms.AI4COM Board(EVKitGUI gui) => gui.Field<global::CommManager.CommManager>("commManager").AUDINT4;
-
-    private static byte Fpga(EVKitGUI gui, int address) { byte[] b = new byte[1]; Board(gui).FPGAReadRegisters((ushort)address, 1, ref b); return b[0]; }
-
-    private static byte Swm(EVKitGUI gui, int address) { byte[] b = new byte[1]; Board(gui).SWMasterReadRegisters((ushort)address, 1, ref b); return b[0]; }
-
     /// <summary>Raises a control's own event (OnClick, OnKeyDown, ...) as the user's action would.</summary>
     private static void Raise(Control c, string on, EventArgs e = null)
     {
@@ -162,13 +156,13 @@ public class DialogTests
         ProgramWindow.Run(gui =>
         {
             // The manager's frame has 8 columns.
-            Board(gui).SWMasterWriteRegisters(0x102, new byte[] { 3 });
+            gui.Board().SWMasterWriteRegisters(0x102, new byte[] { 3 });
             ProgramWindow.Click(gui, "buttonReadAll_Click");
             var block = Diagram(gui).pictureBoxSW;
             var sw = Open(gui, block);
             Enter(sw, "textBoxWordLen", "16");
             Assert.Equal(15, gui.Dut(0x180));
-            Assert.Equal(15, Swm(gui, 0x131));
+            Assert.Equal(15, gui.Swm(0x131));
             Press(sw, "welrevexRadioButtonChSel1");
             Assert.Equal(new byte[] { 16, 0 }, new[] { gui.Dut(0x185), gui.Dut(0x186) });
             Enter(sw, "textBoxOffset", "300");
@@ -176,7 +170,7 @@ public class DialogTests
             Choose(sw, "welrevexComboBoxHSTART", "2");
             Choose(sw, "welrevexComboBoxHSTOP", "5");
             Assert.Equal(0x52, gui.Dut(0x182));
-            Assert.Equal(0x25, Swm(gui, 0x134));
+            Assert.Equal(0x25, gui.Swm(0x134));
             Press(sw, "welrevexButtonHardReset");
             Assert.Equal(1, gui.Dut(0x44));
 
@@ -196,40 +190,40 @@ public class DialogTests
             var m = Open(gui, block);
             Press(m, "welrevexToggleButtonEN");
             Press(m, "welrevexRadioButtonSourceUSB");
-            Assert.Equal(3, Fpga(gui, 0x00));
+            Assert.Equal(3, gui.Fpga(0x00));
             Choose(m, "welrevexComboBoxMCLKFreq", "19.2 MHz");
             double mclk = 0;
-            Board(gui).GetMclkFrequency(ref mclk);
+            gui.Board().GetMclkFrequency(ref mclk);
             Assert.Equal(19.2e6, mclk);
             Assert.Equal(1, gui.Dut(0x62));
             Choose(m, "welrevexComboBoxLRCLKFreq", "48 kHz");
-            Assert.Equal(new byte[] { 7, 49 }, new[] { Fpga(gui, 0x02), Fpga(gui, 0x03) });
+            Assert.Equal(new byte[] { 7, 49 }, new[] { gui.Fpga(0x02), gui.Fpga(0x03) });
             Press(m, "welrevexRadioButtonBLCLKDir1");
             Press(m, "welrevexRadioButtonSyncEdge1");
-            Assert.Equal(3, Fpga(gui, 0x01));
+            Assert.Equal(3, gui.Fpga(0x01));
 
             // Divider 4: 4.8 MHz bus clock, 200 bit slots a sample, 25 frames of 96 slots a cycle.
             Press(m, "welrevexRadioButtonClockScale1");
-            Assert.Equal(1, Swm(gui, 0x100));
+            Assert.Equal(1, gui.Swm(0x100));
             Assert.Equal(3, gui.Dut(0x63));
-            Assert.Equal(new byte[] { 199, 0, 24 }, new[] { Swm(gui, 0x132), Swm(gui, 0x133), Swm(gui, 0x103) });
+            Assert.Equal(new byte[] { 199, 0, 24 }, new[] { gui.Swm(0x132), gui.Swm(0x133), gui.Swm(0x103) });
             Assert.Equal(199, gui.Dut(0x183));
 
             Press(m, "welrevexCheckBoxCH1En");
             Press(m, "welrevexCheckBoxCH2En");
-            Assert.Equal(3, Swm(gui, 0x130));
+            Assert.Equal(3, gui.Swm(0x130));
             Enter(m, "textBoxWordLength", "24");
-            Assert.Equal(23, Swm(gui, 0x131));
+            Assert.Equal(23, gui.Swm(0x131));
             Assert.Equal(23, gui.Dut(0x180));
             Choose(m, "welrevexComboBoxHSTART", "1");
-            Assert.Equal(0x11, Swm(gui, 0x134));
+            Assert.Equal(0x11, gui.Swm(0x134));
             Assert.Equal(0x11, gui.Dut(0x182));
             Press(m, "welrevexButtonSWReset");
-            Assert.Equal(1, Swm(gui, 0x101) & 1);
+            Assert.Equal(1, gui.Swm(0x101) & 1);
             Press(m, "welrevexButtonDisClk");
-            Assert.Equal(1, Swm(gui, 0x106));
+            Assert.Equal(1, gui.Swm(0x106));
             Press(m, "welrevexButtonDisClk");
-            Assert.Equal(1, Swm(gui, 0x107));
+            Assert.Equal(1, gui.Swm(0x107));
 
             m = ReadAllAndReopen(gui, m, block);
             Assert.Equal(new[] { "19.2 MHz", "48 kHz", "2400 kHz", "25", "4.8 MHz", "24", "200 BitSlots" },
@@ -260,8 +254,8 @@ public class DialogTests
             Assert.True(Shows(diagram.pictureBoxCMON.Image, "CMON_InteractiveDisabled"));
 
             Assert.True(Shows(diagram.pictureBoxSWMstr.Image, "SW_MST_InteractiveDisabled"));
-            Board(gui).FPGAWriteRegisters(0x00, new byte[] { 1 });
-            Board(gui).DutSWWriteRegisters(0x00, 0x201C, new byte[] { 1 });
+            gui.Board().FPGAWriteRegisters(0x00, new byte[] { 1 });
+            gui.Board().DutSWWriteRegisters(0x00, 0x201C, new byte[] { 1 });
             ProgramWindow.Click(gui, "buttonReadAll_Click");
             Assert.True(Shows(diagram.pictureBoxSWMstr.Image, "SW_MST_InteractiveEnabled"));
             Assert.True(Shows(diagram.pictureBoxCMON.Image, "CMON_InteractiveEnabled"));

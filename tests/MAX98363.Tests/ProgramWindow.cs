@@ -50,12 +50,29 @@ internal static class ProgramWindow
     public static IEnumerable<Control> All(this Control control) =>
         control.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(x.All()));
 
+    public static AUDINT4Comms.AI4COM Board(this EVKitGUI gui) => gui.Field<global::CommManager.CommManager>("commManager").AUDINT4;
+
     /// <summary>The stand-in board's DUT register at device 0x00.</summary>
     public static byte Dut(this EVKitGUI gui, int address)
     {
-        var ai4 = gui.Field<global::CommManager.CommManager>("commManager").AUDINT4;
         byte[] b = new byte[1];
-        ai4.DutSWReadRegisters(0x00, (ushort)address, 1, ref b);
+        gui.Board().DutSWReadRegisters(0x00, (ushort)address, 1, ref b);
+        return b[0];
+    }
+
+    /// <summary>The stand-in board's FPGA (AUDINT) register.</summary>
+    public static byte Fpga(this EVKitGUI gui, int address)
+    {
+        byte[] b = new byte[1];
+        gui.Board().FPGAReadRegisters((ushort)address, 1, ref b);
+        return b[0];
+    }
+
+    /// <summary>The stand-in board's SoundWire master register.</summary>
+    public static byte Swm(this EVKitGUI gui, int address)
+    {
+        byte[] b = new byte[1];
+        gui.Board().SWMasterReadRegisters((ushort)address, 1, ref b);
         return b[0];
     }
 }
