@@ -15,8 +15,9 @@ namespace AUDINTStubs
 
     /// <summary>
     /// At most one simulated board per driver object. EVKIT_STUB_BOARD names the board attached at
-    /// start: unset or AUDINT4 (the default), AUDINT2, AUDINT3, or none. The board has one DUT at
-    /// address 0x00 on its DUT bus; unwritten registers read 0.
+    /// start: unset or AUDINT4 (the default), AUDINT2, AUDINT3, or none. EVKIT_STUB_DUTS lists the
+    /// addresses in hex, comma-separated, at which the board has a DUT on its DUT bus (unset: 0x00),
+    /// each with its own registers; unwritten registers read 0.
     /// </summary>
     public abstract class StubBoard
     {
@@ -51,8 +52,9 @@ namespace AUDINTStubs
             if (attached)
             {
                 BoardList.Add(new BoardInfo(boardName + "-0001"));
-                foreach (string store in new[] { "FPGA", "SWM", Dut(dutBus, 0x00) })
-                    memory.Add(store, new Dictionary<int, byte>());
+                string duts = Environment.GetEnvironmentVariable("EVKIT_STUB_DUTS");
+                foreach (string store in new[] { "FPGA", "SWM" }.Concat((string.IsNullOrEmpty(duts) ? "0x00" : duts).Split(',').Select(x => Dut(dutBus, Convert.ToByte(x.Trim(), 16)))))
+                    memory[store] = new Dictionary<int, byte>();
             }
             ConnectedBoardsChanged?.Invoke(this, EventArgs.Empty);
         }

@@ -214,6 +214,38 @@ public class ConnectTests
     }
 
     [Fact]
+    public void GroupWriteSendsAnEditToEveryDeviceOfTheGroupAndNoOther()
+    {
+        Environment.SetEnvironmentVariable("EVKIT_STUB_DUTS", "0x00,0x03,0x09");
+        try
+        {
+            ProgramWindow.Run(gui =>
+            {
+                Assert.Equal(new[] { "0x00", "0x03", "0x09" }, gui.comboBoxActiveDeviceAddress.Items.Cast<string>());
+                // The Group Write Mode dialog is answered as a user does: enable, tick 0x00 and 0x03, OK.
+                var answer = new Timer { Interval = 50 };
+                answer.Tick += (s, e) =>
+                {
+                    var dialog = Application.OpenForms.OfType<GroupWriteModeForm>().FirstOrDefault(x => x.Visible);
+                    if (dialog == null)
+                        return;
+                    answer.Dispose();
+                    dialog.All().OfType<CheckBox>().Single().Checked = true;
+                    var devices = dialog.All().OfType<CheckedListBox>().Single();
+                    for (int i = 0; i < 3; i++)
+                        devices.SetItemChecked(i, i < 2);
+                    dialog.All().OfType<Button>().Single(x => x.Text == "OK").PerformClick();
+                };
+                answer.Start();
+                Do(gui, "groupWriteModeModeToolStripMenuItem_Click");
+                Do(gui, "buttonSWEN1_Click");
+                Assert.Equal(new byte[] { 1, 1, 0 }, new byte[] { 0x00, 0x03, 0x09 }.Select(d => gui.Dut(0x181, d)));
+            });
+        }
+        finally { Environment.SetEnvironmentVariable("EVKIT_STUB_DUTS", null); }
+    }
+
+    [Fact]
     public void LogShowsAccessesReadsTypedAddressAndClears()
     {
         ProgramWindow.Run(gui =>

@@ -67,6 +67,32 @@ public class TestModeTests
     }
 
     [Fact]
+    public void HelpLinkWithoutBrowserShowsItsAddressAndReleaseNotesInTestModeShowTheRevisionHistory()
+    {
+        ProgramWindow.RunAsEntryAssembly(gui =>
+        {
+            Press(gui, Keys.Control | Keys.Shift | Keys.T);
+            // This machine has no web browser; the message box is read and closed as soon as it shows.
+            var shown = new List<string>();
+            var closer = new Timer { Interval = 50 };
+            closer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(x => x.Modal).ToList().ForEach(x =>
+            {
+                shown.AddRange(x.GetType().GetFields(ProgramWindow.Private).Select(f => f.GetValue(x)).OfType<string>());
+                x.Close();
+            });
+            closer.Start();
+            ProgramWindow.Click(gui, "jIRAToolStripMenuItem_Click");
+            closer.Dispose();
+            Assert.Contains(shown, x => x.EndsWith(Environment.NewLine + "https://tracker.example/browse/EVKSW-461"));
+
+            ProgramWindow.Click(gui, "revisionHistoryToolStripMenuItem_Click");
+            var notes = Application.OpenForms.OfType<ReleaseNotesForm>().Single();
+            Assert.StartsWith("MAX98363 EV Kit Software - Revision History", notes.All().OfType<RichTextBox>().Single().Text);
+            notes.Close();
+        });
+    }
+
+    [Fact]
     public void ExportWritesTheRegisterMapOfTheShownRevision()
     {
         string file = Path.Combine(NewDir(), "map.xml");
