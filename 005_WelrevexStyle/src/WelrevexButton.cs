@@ -236,9 +236,10 @@ namespace WelrevexStyle
             // the container.
             ButtonRenderer.DrawParentBackground(g, this.ClientRectangle, this); 
 
-            g.DrawRectangle(new System.Drawing.Pen(this.BackColor), this.ClientRectangle);
+            using System.Drawing.Pen backPen = new System.Drawing.Pen(this.BackColor);
+            g.DrawRectangle(backPen, this.ClientRectangle);
            
-            GraphicsPath graphicsPath = new GraphicsPath();
+            using GraphicsPath graphicsPath = new GraphicsPath();
             graphicsPath.StartFigure();
 
             // Each arc starts at Right - 11 or Bottom - 11, so a 10-pixel arc ends one pixel
@@ -253,9 +254,9 @@ namespace WelrevexStyle
             graphicsPath.CloseFigure();
            
             g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-            // This runs after the state checks, so it also replaces the pressed, disabled and
-            // restricted colours whenever the mouse is not over the button.
-            if (mainFeature && hover == false)
+            // This runs after the state checks, so it also replaces the pressed colours whenever
+            // the mouse is not over the button. A disabled or restricted button keeps its grey look.
+            if (mainFeature && hover == false && this.Enabled && !Restricted)
             {
                 current = Color.FromArgb(216, 243, 241);
                 currentBorder = Color.FromArgb(159, 224, 220);
@@ -346,7 +347,7 @@ namespace WelrevexStyle
 
                     // NoClip lets the measured ranges extend past the layout rectangle without
                     // being cut off.
-                    StringFormat f = new StringFormat();
+                    using StringFormat f = new StringFormat();
                     f.FormatFlags = StringFormatFlags.NoClip;
                     f.SetMeasurableCharacterRanges(ranges.ToArray());
 

@@ -36,6 +36,10 @@ namespace CommManager.Tests
             Assert.Equal(new List<(int, byte)> { (0x2010, 1), (0x2011, 2), (0x2012, 0), (0x2020, 3) }, data);
             Assert.True(cm.ReadRegister(RegisterSpace.AUDINT, 0x2010, out byte audint));
             Assert.Equal(9, audint);
+            // Empty lists send and read nothing.
+            Assert.True(cm.WriteRegisters(RegisterSpace.DUT, new List<(int, byte)>()));
+            Assert.True(cm.ReadRegisters(RegisterSpace.DUT, new List<int>(), out var none));
+            Assert.Empty(none);
         }
 
         [Fact]

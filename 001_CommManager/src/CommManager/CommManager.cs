@@ -385,17 +385,17 @@ namespace CommManager
         /// <summary>
         /// Starts a new batch when an address is not the previous one plus one, or when the current
         /// batch already holds more than 200 entries. A batch therefore holds at most 201 entries.
-        /// The input order is kept; addresses are not sorted.
+        /// The input order is kept; addresses are not sorted. No addresses give no batch.
         /// </summary>
         private List<List<int>> convertLongList_to_ListofShortLists200(List<int> addresses)
         {
             List<List<int>> addresses_list = new List<List<int>>();
-            addresses_list.Add(new List<int>());
             bool issue_with_last_reg_flag = true;
             for (int i = 0; i < addresses.Count; i++)
             {
                 if (issue_with_last_reg_flag)
                 {
+                    addresses_list.Add(new List<int>());
                     addresses_list.Last().Add(addresses[i]);
                     issue_with_last_reg_flag = false;
                 }
