@@ -106,7 +106,7 @@ namespace EVKitGUILibrary
 
         /// <summary>
         /// Opens the dialog named by the picture box's Tag, or brings it forward when open. The
-        /// dialogs have no owner: they hide instead of closing, which would hold up an owner's close.
+        /// dialogs have no owner, and a user's close only hides them.
         /// </summary>
         protected virtual void pictureBoxDiag_Click(object sender, EventArgs e)
         {

@@ -22,6 +22,7 @@ namespace EVKitGUILibrary
         private readonly Dictionary<(string bfName, RegisterSpace registerSpace), Action> customBitFieldHandlers;
         private readonly Dictionary<Control, Action> customControlHandlers;
         private ToolTip hint = new ToolTip();
+        private ToolTip restrictedHint = new ToolTip() { ToolTipTitle = "Restricted" };
         private IContainer components;
 
         public IEnumerable<(string bfName, RegisterSpace registerSpace)> BitFields
@@ -165,6 +166,10 @@ namespace EVKitGUILibrary
                     welrevexButton.MouseHover += welrevexControl_MouseHover;
                     welrevexButton.MouseEnter += welrevexControl_MouseEnter;
                 }
+                else if (control is WelrevexNumericUpDown welrevexNumericUpDown)
+                {
+                    welrevexNumericUpDown.ValueChanged += new System.EventHandler(welrevexControl_Changed);
+                }
                 else if (control is TextBox textBox)
                 {
                     textBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(welrevexControl_Changed);
@@ -176,9 +181,15 @@ namespace EVKitGUILibrary
 
             foreach (TextBox textBox in this.textBox_Dict.Values)
             {
-                textBox.Validating += new System.ComponentModel.CancelEventHandler(welrevexControl_Validating);
+                // A text box merged into controls_Dict got Validating and the mouse handlers in
+                // the loop above.
+                bool wired = this._Controls.Contains(textBox);
+                if (!wired)
+                    textBox.Validating += new System.ComponentModel.CancelEventHandler(welrevexControl_Validating);
                 textBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(textBox_Enter);
                 textBox.MouseClick += new System.Windows.Forms.MouseEventHandler(textBox_MouseClick);
+                if (wired)
+                    continue;
                 textBox.MouseDown += welrevexControl_Clicked;
                 textBox.MouseHover += welrevexControl_MouseHover;
                 textBox.MouseEnter += welrevexControl_MouseEnter;
@@ -196,9 +207,9 @@ namespace EVKitGUILibrary
             // TabIndex then encodes its value.
             if (control is WelrevexRadioButton)
             {
-                foreach (WelrevexRadioButton welrevexRadioButton in control.Parent.Controls)
+                foreach (Control sibling in control.Parent.Controls)
                 {
-                    if (welrevexRadioButton is WelrevexRadioButton)
+                    if (sibling is WelrevexRadioButton welrevexRadioButton)
                     {
                         genericMap.Add(bfName, registerSpace, welrevexRadioButton);
                     }
@@ -255,12 +266,15 @@ namespace EVKitGUILibrary
         }
 
         /// <summary>
-        /// This ensures the form is only closed programmatically.
+        /// A close by the user, or by Close in code, only hides the form. Application exit and
+        /// Windows shutdown close it.
         /// </summary>
         protected void Form_Closing(object sender, FormClosingEventArgs e)
         {
             // Cancelling keeps this instance and its mappings alive. Showing it again refreshes
             // every control through VisibleChanged.
+            if (e.CloseReason != CloseReason.UserClosing)
+                return;
             this.Hide();
             e.Cancel = true;
         }
@@ -316,7 +330,7 @@ namespace EVKitGUILibrary
             else
                 i = 0;
 
-            int len = val - i;
+            int len = val;
 
             textBox.Select(i, len);
         }
@@ -457,7 +471,7 @@ namespace EVKitGUILibrary
         {
             if (sender is IRestrictable restrictable)
                 if (restrictable.Restricted)
-                    new ToolTip() { ToolTipTitle = "Restricted" }.SetToolTip((Control)sender, "Disable the device to change this parameter.");
+                    restrictedHint.SetToolTip((Control)sender, "Disable the device to change this parameter.");
         }
 
         /// <summary>
@@ -796,12 +810,12 @@ namespace EVKitGUILibrary
                 try
                 {
                     // Base-16 conversion accepts an optional 0x prefix. "FFFFFFFF" parses to -1.
-                    // More than 8 hex digits throws OverflowException, which is not caught here.
+                    // More than 8 hex digits throws OverflowException, refused like non-hex text.
                     value = Convert.ToInt32(tb.Text, 16);//hex format
 
                     RaiseBitFieldChanged(bfName, value, registerSpace);
                 }
-                catch (FormatException)
+                catch (Exception ex) when (ex is FormatException || ex is OverflowException)
                 { 
                     MessageBox.Show("Only hex numbers allowed.");
                     value = 0;

@@ -103,6 +103,50 @@ namespace EVKitGUILibrary.Tests
             }
         }
 
+        private class Entries : BlockForm
+        {
+            public readonly TextBox Hex = new TextBox { Tag = "VOL", MaxLength = 2 };
+            public readonly WelrevexNumericUpDown Number = new WelrevexNumericUpDown { Tag = "MUTE" };
+
+            public Entries()
+            {
+                var group = new Panel();
+                group.Controls.AddRange(new Control[] { new Label(), new WelrevexRadioButton(), new WelrevexRadioButton { TabIndex = 1 } });
+                Controls.AddRange(new Control[] { Hex, Number, group });
+                AddGenericMapping("THERMSHDN_EN", RegisterSpace.DUT, group.Controls[1]);
+                InitializeCustomAttributes();
+            }
+        }
+
+        [Fact]
+        public void DialogWritesTypedHexAndNumberAndRefusesTooLongHex()
+        {
+            NewDUTMap();
+            using (var form = new Entries())
+            {
+                var written = new List<(string, int)>();
+                form.BitFieldChanged += (s, n, v, rs) => written.Add((n, v));
+                form.Show();
+                Action enter = () => typeof(TextBox).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form.Hex, new object[] { new KeyPressEventArgs('\r') });
+
+                form.Number.UpButton();
+                form.Hex.Text = "0x1F";
+                enter();
+                Assert.Equal(new[] { ("MUTE", 1), ("VOL", 0x1F) }, written);
+                Assert.Equal((2, 2), (form.Hex.SelectionStart, form.Hex.SelectionLength));
+
+                int warnings = 0;
+                using (var closer = new Timer { Interval = 50 })
+                {
+                    closer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(x => x.Modal).ToList().ForEach(x => { warnings++; x.Close(); });
+                    closer.Start();
+                    form.Hex.Text = "123456789";
+                    enter();
+                }
+                Assert.Equal((1, 2), (warnings, written.Count));
+            }
+        }
+
         private static InterruptRawStateFlagEnClrForm ShowPanel()
         {
             var panel = new InterruptRawStateFlagEnClrForm(new Dictionary<string, string> { { "THERMSHDN", "Thermal shutdown" } });
