@@ -165,9 +165,14 @@ namespace MAX98363
             }
             else
             {
-                // Convert.ToInt32 throws on text that is empty or not numeric; values that do
-                // parse are clamped to 1..32 and written back to the box.
-                int value = Convert.ToInt32(textBoxWordLen.Text);
+                // Text that is empty or not numeric puts the register's word length back in the
+                // box and writes nothing; values that do parse are clamped to 1..32 and written
+                // back to the box.
+                if (!int.TryParse(textBoxWordLen.Text, out int value))
+                {
+                    textBoxWordLen.Text = wordLength.ToString();
+                    return;
+                }
                 if (value > 32)
                 {
                     value = 32;
@@ -194,8 +199,13 @@ namespace MAX98363
             else
             {
                 // The offset is clamped to 0..65535 before it is written, and the box is corrected
-                // to show the clamped value.
-                int value = Convert.ToInt32(textBoxOffset.Text);
+                // to show the clamped value. Text that is empty or not numeric puts the register's
+                // offset back in the box and writes nothing.
+                if (!int.TryParse(textBoxOffset.Text, out int value))
+                {
+                    textBoxOffset.Text = offset.ToString();
+                    return;
+                }
                 if (value > 65535)
                 {
                     value = 65535;
@@ -282,8 +292,8 @@ namespace MAX98363
             welrevexComboBoxHSTART.Items.AddRange(range.Select(x => (object)x.ToString()).ToArray());
             UpdateHStart(ChangeSource.Dependency);
             // The HStop list is rebuilt after HStart has been reselected, so it reflects the new
-            // column count.
-            SetHStopItems(min);
+            // column count and starts no lower than the HStart column.
+            SetHStopItems(Math.Max(min, hstart));
         }
 
         private void UpdateHStart(ChangeSource source)
@@ -312,7 +322,7 @@ namespace MAX98363
             if (hstop < hstart)
             {
                 welrevexComboBoxHSTOP.SelectedItem = hstart.ToString();
-                UpdateHStop(ChangeSource.Dependency);
+                UpdateHStop(ChangeSource.Control);
             }
         }
 

@@ -612,7 +612,7 @@ namespace MAX98363
             var r = Enumerable.Range(also_dont_use_zero, colCount - also_dont_use_zero);
             welrevexComboBoxHSTART.Items.AddRange(r.Select(x => (object)x.ToString()).ToArray());
             UpdateHStart(ChangeSource.Dependency);
-            SetHStopItems(also_dont_use_zero);
+            SetHStopItems(Math.Max(also_dont_use_zero, hstart));
         }
 
         private void UpdateHStart(ChangeSource source)
@@ -745,9 +745,14 @@ namespace MAX98363
             }
             else
             {
-                int newWl = Convert.ToInt32(textBoxWordLength.Text);
-                // Convert.ToInt32 throws on non-numeric text. Numeric input is clamped to 1..32
-                // and written back to the box.
+                // Text that is empty or not numeric puts the register's word length back in the
+                // box and writes nothing. Numeric input is clamped to 1..32 and written back to
+                // the box.
+                if (!int.TryParse(textBoxWordLength.Text, out int newWl))
+                {
+                    textBoxWordLength.Text = wordLength.ToString();
+                    return;
+                }
                 if (newWl > 32)
                 {
                     newWl = 32;

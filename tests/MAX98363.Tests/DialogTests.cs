@@ -155,19 +155,30 @@ public class DialogTests
     {
         ProgramWindow.Run(gui =>
         {
-            // The manager's frame has 8 columns.
+            // The manager's frame has 8 columns, its data port stops at column 7.
             gui.Board().SWMasterWriteRegisters(0x102, new byte[] { 3 });
+            gui.Board().SWMasterWriteRegisters(0x134, new byte[] { 7 });
             ProgramWindow.Click(gui, "buttonReadAll_Click");
+            var manager = Open(gui, Diagram(gui).pictureBoxSWMstr);
             var block = Diagram(gui).pictureBoxSW;
             var sw = Open(gui, block);
             Enter(sw, "textBoxWordLen", "16");
             Assert.Equal(15, gui.Dut(0x180));
             Assert.Equal(15, gui.Swm(0x131));
+            Assert.Equal("16", C<TextBox>(manager, "textBoxWordLength").Text);
+            // An emptied box gets the register's value back.
+            Enter(sw, "textBoxWordLen", "");
+            Assert.Equal("16", C<TextBox>(sw, "textBoxWordLen").Text);
             Press(sw, "welrevexRadioButtonChSel1");
             Assert.Equal(new byte[] { 16, 0 }, new[] { gui.Dut(0x185), gui.Dut(0x186) });
             Enter(sw, "textBoxOffset", "300");
             Assert.Equal(new byte[] { 0x2C, 1 }, new[] { gui.Dut(0x185), gui.Dut(0x186) });
+            Enter(sw, "textBoxOffset", "x");
+            Assert.Equal("300", C<TextBox>(sw, "textBoxOffset").Text);
+            // A start column past the chip's stop column pulls the stop column up to it.
             Choose(sw, "welrevexComboBoxHSTART", "2");
+            Assert.Equal(0x22, gui.Dut(0x182));
+            Assert.Equal("2", C<ComboBox>(sw, "welrevexComboBoxHSTOP").Text);
             Choose(sw, "welrevexComboBoxHSTOP", "5");
             Assert.Equal(0x52, gui.Dut(0x182));
             Assert.Equal(0x25, gui.Swm(0x134));
@@ -178,6 +189,7 @@ public class DialogTests
             Assert.Equal(new[] { "16", "300", "2", "5" }, new[] { "textBoxWordLen", "textBoxOffset", "welrevexComboBoxHSTART", "welrevexComboBoxHSTOP" }.Select(x => C<Control>(sw, x).Text));
             Assert.Equal("Ch 2 (Right, Offset = 16)", C<RadioButton>(sw, "welrevexRadioButtonChSel1").Text);
             sw.Close();
+            manager.Close();
         });
     }
 
@@ -213,6 +225,8 @@ public class DialogTests
             Press(m, "welrevexCheckBoxCH2En");
             Assert.Equal(3, gui.Swm(0x130));
             Enter(m, "textBoxWordLength", "24");
+            Enter(m, "textBoxWordLength", "");
+            Assert.Equal("24", C<TextBox>(m, "textBoxWordLength").Text);
             Assert.Equal(23, gui.Swm(0x131));
             Assert.Equal(23, gui.Dut(0x180));
             Choose(m, "welrevexComboBoxHSTART", "1");
@@ -228,6 +242,7 @@ public class DialogTests
             m = ReadAllAndReopen(gui, m, block);
             Assert.Equal(new[] { "19.2 MHz", "48 kHz", "2400 kHz", "25", "4.8 MHz", "24", "200 BitSlots" },
                 new[] { "welrevexComboBoxMCLKFreq", "welrevexComboBoxLRCLKFreq", "textBoxBCLKFreq", "textBoxChBitDepth", "textBoxSWCLKFreq", "textBoxWordLength", "textBoxSampInt" }.Select(x => C<Control>(m, x).Text));
+            Assert.Equal(new[] { "1", "1" }, new[] { "welrevexComboBoxHSTART", "welrevexComboBoxHSTOP" }.Select(x => C<ComboBox>(m, x).SelectedItem));
             Assert.True(new[] { "welrevexToggleButtonEN", "welrevexCheckBoxCH1En", "welrevexCheckBoxCH2En" }.All(x => C<CheckBox>(m, x).Checked));
             Assert.True(new[] { "welrevexRadioButtonSourceUSB", "welrevexRadioButtonBLCLKDir1", "welrevexRadioButtonSyncEdge1", "welrevexRadioButtonClockScale1" }.All(x => C<RadioButton>(m, x).Checked));
 
