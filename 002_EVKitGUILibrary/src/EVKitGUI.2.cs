@@ -156,7 +156,7 @@ namespace EVKitGUILibrary
         /// 
         private List<RegistersWithConditions> AddWriteConditions(RegisterSpace registerSpace, IEnumerable<(int, byte)> registerData, out List<(int, byte)> conditionRestores)
         {
-            // The list is materialized once so First() and Last() below see the same snapshot the
+            // The list is materialized once so First() and Count() below see the same snapshot the
             // loop walks.
             IEnumerable<int> addressesToWrite = registerData.Select(x => x.Item1).ToList();
 
@@ -207,6 +207,7 @@ namespace EVKitGUILibrary
             // push the data registers
             List<(int, byte)> dataRegisters = new List<(int, byte)>();
             List<CommAccessCondition> nextConditions;
+            int registersDone = 0;
 
             foreach ((int, byte) register in registerData)
             {
@@ -253,7 +254,9 @@ namespace EVKitGUILibrary
                     _ = RegMaps[registerSpace].BitFields.TryGetValue(bitFieldName, out IBitField bitField);
                     int offset = ((BitField)bitField).Offset;
                     int mask = ~(((int)Math.Pow(2, ((BitField)bitField).Width) - 1) << offset);
-                    int value = activeConditions.Where(x => x.BitFieldName == bitFieldName).First().ActiveValue;
+                    // The active value comes from every condition collected above, since this
+                    // condition need not be active for the register being written.
+                    int value = registerConditionsList.Where(x => x.BitFieldName == bitFieldName).First().ActiveValue;
 
                     // The stored enable and actual bytes now follow the caller's data. Later
                     // enables keep the new data bits, and the final restore writes the caller's
@@ -277,8 +280,9 @@ namespace EVKitGUILibrary
                     dataRegisters.Add(register);
                 }
 
-                // Ensure the last write is captured when it needs complex reversals on a list of registers
-                if (register.Item1 == addressesToWrite.Last())
+                // Ensure the last write is captured when it needs complex reversals on a list of registers,
+                // once: counted by position, as the last address may also appear earlier in the list
+                if (++registersDone == addressesToWrite.Count())
                     returnedRegisters.Add(new RegistersWithConditions(registers, dataRegisters));
             }
 
@@ -369,12 +373,12 @@ namespace EVKitGUILibrary
                         registers.Add(conditionActuals[condition.BitFieldName]);
                     }
                 }
-                else if (i == (addressList.Count - 1))
+                if (i == (addressList.Count - 1))
                 {
-                    // On the last address with no condition change, the remaining run from
-                    // startIndex through i becomes the final group.
+                    // On the last address, the remaining run from startIndex through i becomes
+                    // the final group, which is the last address alone when its conditions changed.
                     List<(int, byte)> dataRegisters = new List<(int, byte)>();
-                    // Grab the last bit if the condition doesn't change in the dataset
+                    // Grab the last bit of the dataset
                     foreach (int addr in addressList.Where(x => addressList.IndexOf(x) >= startIndex && addressList.IndexOf(x) <= i))
                     {
                         dataRegisters.Add((addr, 0x00));
@@ -384,12 +388,12 @@ namespace EVKitGUILibrary
             }
 
             conditionRestores = new List<(int, byte)>();
-            // Restores come from the addresses written as conditions in the last group. Each maps
-            // to the first byte originally read at that address, and the list is reversed so they
-            // undo in opposite order.
-            foreach (int Address in returnedRegisters.Last().Conditions.Select(x => x.Item1))
+            // Restores cover every condition still active after the last group, whichever group
+            // enabled it. Each is the byte originally read, and the list is reversed so they undo
+            // in opposite order.
+            foreach (CommAccessCondition condition in currentConditions)
             {
-                conditionRestores.Add(conditionActuals.Where(x => x.Value.Item1 == Address).First().Value);
+                conditionRestores.Add(conditionActuals[condition.BitFieldName]);
             }
             conditionRestores.Reverse();
 
@@ -639,8 +643,9 @@ namespace EVKitGUILibrary
             IBitField bitField = RegMaps[registerSpace].BitFields[name];
 
             bool revertAccess = false;
-            // Factory-test fields are read only after the device is put in test mode.
-            if (bitField.AudienceLevel == AudienceLevel.FACTORY_TEST && !DevAddr_to_TestMode[ActiveCommAddress])
+            // Factory-test fields are read only after the device is put in test mode; an address
+            // with no test-mode entry (none selected) counts as not in test mode.
+            if (bitField.AudienceLevel == AudienceLevel.FACTORY_TEST && !(DevAddr_to_TestMode.TryGetValue(ActiveCommAddress, out bool inTestMode) && inTestMode))
             {
                 EnterDeviceTestMode();
                 // This is true only if entering test mode took effect, so test mode is left

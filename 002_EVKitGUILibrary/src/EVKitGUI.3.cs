@@ -748,7 +748,7 @@ namespace EVKitGUILibrary
                 }
 
                 // Save the output file location
-                string inFileName = Path.GetFileName(regMapFileDialog.FileName).Split('.')[0] + ".xml";
+                string inFileName = Path.GetFileNameWithoutExtension(regMapFileDialog.FileName) + ".xml";
                 string outFileDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), "Converted_BFTableFiles");
                 if (!Directory.Exists(outFileDir))
                 {

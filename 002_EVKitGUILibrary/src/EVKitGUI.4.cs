@@ -327,9 +327,9 @@ namespace EVKitGUILibrary
                         var FilteredMap = RegMaps[currMapSpace].Registers.Select(x => (RegisterAddress: x.Key, WriteValue: x.Value.Value));
                         FilteredMap = FilteredMap.Where(x => !RegMaps[currMapSpace].RegistersToSkipInBatchWrite.Contains(x.RegisterAddress));
                         // Test and excluded registers are written only when GUI test mode is on
-                        // and the active device is in test mode; this indexer throws if the active
-                        // address has no entry in DevAddr_to_TestMode.
-                        if (!GUITestMode || !DevAddr_to_TestMode[ActiveCommAddress])
+                        // and the active device is in test mode; an active address with no entry
+                        // in DevAddr_to_TestMode (none selected) is not in test mode.
+                        if (!GUITestMode || !(DevAddr_to_TestMode.TryGetValue(ActiveCommAddress, out bool inTestMode) && inTestMode))
                         {
                             FilteredMap = FilteredMap.Where(x => !RegMaps[currMapSpace].TestRegisterAddresses.Contains(x.RegisterAddress));
                             FilteredMap = FilteredMap.Where(x => !RegMaps[currMapSpace].ExcludedRegisters.Contains(x.RegisterAddress));
@@ -398,8 +398,12 @@ namespace EVKitGUILibrary
                     DevAddr_to_TestModeUserActivated[ActiveCommAddress] = true;
                 }
             }
-            // The status message and yellow icon are shown even when EnterDeviceTestMode returns
-            // false.
+            else
+            {
+                // The status message and yellow icon are shown only when EnterDeviceTestMode
+                // took effect.
+                return;
+            }
             WriteToStatusStrip(string.Format("Test Mode Activated (Device: 0x{0})", ActiveCommAddress.ToString("X2")), StatusStripMessageType.Alert);
 
             pictureBoxDevTestModeState.Image = Properties.Resources.YellowStatus_15px;
@@ -507,12 +511,19 @@ namespace EVKitGUILibrary
             // Write output file
             bool success;
             // File.Create truncates any existing file, so a failed WriteConfigFile can leave a
-            // partial file behind.
-            using (FileStream fs = File.Create(saveFileDialog1.FileName))
+            // partial file behind; a file that cannot be created (locked, read-only) fails the save.
+            try
             {
-                ConfigTranslator ct = new ConfigTranslator();
+                using (FileStream fs = File.Create(saveFileDialog1.FileName))
+                {
+                    ConfigTranslator ct = new ConfigTranslator();
 
-                success = ct.WriteConfigFile(fs, saveData);
+                    success = ct.WriteConfigFile(fs, saveData);
+                }
+            }
+            catch
+            {
+                success = false;
             }
             toolStripProgressBar1.Value = toolStripProgressBar1.Maximum;
 

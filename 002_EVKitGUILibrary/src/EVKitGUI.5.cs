@@ -320,9 +320,18 @@ namespace EVKitGUILibrary
             else if (loadForm.fType == LoadConfigForm.FileType.userFile)
             {   // user file, uncompiled
                 string path = loadForm.userFileName;
-                // Unlike the resource branch, this open has no try/catch, so an I/O error here
-                // leaves the handler with an exception.
-                fs = new FileStream(path, FileMode.Open);
+                // As in the resource branch, a file that cannot be opened (missing, locked,
+                // unreadable) ends the load with a message; it is opened for reading only.
+                try
+                {
+                    fs = new FileStream(path, FileMode.Open, FileAccess.Read);
+                }
+                catch
+                {
+                    WriteToStatusStrip("File Access Failed", StatusStripMessageType.Alert);
+                    logger.LogMessage_TimeStamp(string.Format("File Load Canceled - File Access Error ({0})", path), Logger.LogAction.logMsg);
+                    return;
+                }
 
                 WriteToStatusStrip("File Loading", StatusStripMessageType.Alert);
                 logger.LogMessage(string.Format("Loading Configuration File ({0})", path), Logger.LogAction.logMsg);

@@ -621,7 +621,8 @@ namespace EVKitGUILibrary
                         }
                     }
                 }
-                if (tempInfo != null)
+                // None is left when every connected interface was skipped.
+                if (tempInfo.Type != CommInterfaceType.None)
                 {
                     commManager.SelectActiveInterface(tempInfo.Type, tempInfo.SerialNumber, commManager.ActiveProtocol);
                 }

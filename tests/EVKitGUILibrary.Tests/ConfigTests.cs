@@ -56,7 +56,10 @@ public class ConfigTests
             gui.SupportsSoundWire = true;
             gui.ValidDUTAddresses = new byte[] { 0x00 };
             gui.UseCustomerFacingNames = false;
-            gui.AddPDPXMLFile(DutMap, RegisterSpace.DUT, null, new List<int> { 0x2110 });
+            // Writing VOL needs CFG_F set, so CFG holds a condition that is not active for CFG itself.
+            var resources = new RegMapResources();
+            resources.WriteRegisterConditions.Add(new List<CommAccessCondition> { new CommAccessCondition("CFG_F", 1, 0) }, new[] { 0x2010 });
+            gui.AddPDPXMLFile(DutMap, RegisterSpace.DUT, resources, new List<int> { 0x2110 });
             gui.DUTPDPFileNeeded += revID => new List<string> { DutMap };
             typeof(EVKitGUI).GetMethod("DUT_Connect", Private).Invoke(gui, null);
 
@@ -96,6 +99,31 @@ public class ConfigTests
                     Assert.Equal(blocked ? 0x11 : r.Value, inMap);
                 }
             }
+
+            // A user file that another program holds open loads when it lets others read it, and is reported when locked.
+            string path = Path.GetTempFileName();
+            File.WriteAllBytes(path, file.ToArray());
+            foreach (FileShare share in new[] { FileShare.Read, FileShare.None })
+            {
+                using (new FileStream(path, FileMode.Open, FileAccess.Read, share))
+                {
+                    var answer = new System.Windows.Forms.Timer { Interval = 50 };
+                    answer.Tick += (s, e) =>
+                    {
+                        LoadConfigForm form = System.Windows.Forms.Application.OpenForms.OfType<LoadConfigForm>().FirstOrDefault(x => x.Visible);
+                        if (form == null)
+                            return;
+                        answer.Dispose();
+                        form.fType = LoadConfigForm.FileType.userFile;
+                        form.userFileName = path;
+                        form.DialogResult = System.Windows.Forms.DialogResult.OK;
+                    };
+                    answer.Start();
+                    typeof(EVKitGUI).GetMethod("loadSettingsToolStripMenuItem_Click", Private).Invoke(gui, new object[] { gui, System.EventArgs.Empty });
+                }
+                Assert.Equal(share == FileShare.Read ? "File Load Complete" : "File Access Failed", gui.welrevexStatusStrip1.Items[0].Text);
+            }
+            File.Delete(path);
         }
     }
 }

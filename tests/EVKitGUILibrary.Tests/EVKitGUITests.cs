@@ -18,7 +18,7 @@ public class EVKitGUITests
     static readonly string DutMap =
         "<?xml version=\"1.0\" encoding=\"utf-8\"?><spirit:component xmlns:spirit=\"http://www.spiritconsortium.org/XMLSchema/SPIRIT/1685-2009\">" +
         "<spirit:memoryMaps><spirit:memoryMap><spirit:name>T</spirit:name><spirit:addressBlock><spirit:name>B</spirit:name><spirit:baseAddress>0x0</spirit:baseAddress>" +
-        Reg("VOL", 0x2010) + Reg("REVID", 0x21FF) +
+        Reg("G1", 0x2000) + Reg("G2", 0x2001) + Reg("VOL", 0x2010) + Reg("CFG", 0x2011) + Reg("REVID", 0x21FF) +
         "</spirit:addressBlock></spirit:memoryMap></spirit:memoryMaps></spirit:component>";
 
     /// <summary>
@@ -76,6 +76,28 @@ public class EVKitGUITests
             Field<CommManager.CommManager>(gui, "commManager").ReadRegister(RegisterSpace.DUT, 0x2010, out byte onBoard);
             Assert.Equal(0x5A, onBoard);
             Assert.Contains("Write DUT Dev 0xFF Reg 0x2010 = 0x5A", Field<RichTextBox>(gui, "richTextBoxLog").Text);
+        }
+    }
+
+    [Fact]
+    public void ReadAllReadsEachRegisterUnderItsConditionsAndPutsThemBack()
+    {
+        using (EVKitGUI gui = NewGUI())
+        {
+            // VOL is read with G1_F set; CFG, read last, with G1_F and G2_F set.
+            EVKitGUI.DUTRegMap.ReadRegisterConditions.Add(new List<CommAccessCondition> { new CommAccessCondition("G1_F", 1, 0) }, new[] { 0x2010, 0x2011 });
+            EVKitGUI.DUTRegMap.ReadRegisterConditions.Add(new List<CommAccessCondition> { new CommAccessCondition("G2_F", 1, 0) }, new[] { 0x2011 });
+            var board = Field<CommManager.CommManager>(gui, "commManager");
+            board.WriteRegister(RegisterSpace.DUT, 0x2011, 0x5A);
+
+            typeof(EVKitGUI).GetMethod("buttonReadAll_Click", Private).Invoke(gui, new object[] { gui, EventArgs.Empty });
+
+            Assert.Equal(0x5A, EVKitGUI.DUTRegMap.Registers[0x2011].Value);
+            foreach (int condition in new[] { 0x2000, 0x2001 })
+            {
+                board.ReadRegister(RegisterSpace.DUT, condition, out byte onBoard);
+                Assert.Equal(0, onBoard);
+            }
         }
     }
 

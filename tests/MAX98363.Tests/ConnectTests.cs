@@ -86,6 +86,12 @@ public class ConnectTests
             Do(gui, "buttonConnect_Click");
             Assert.StartsWith("Interface Not Found|", Strip(gui));
             AssertDemoMode(gui);
+
+            // GUI test mode (Ctrl+Shift+T) enables Write All in demo mode, where no device is selected.
+            gui.ShowGUITestMode();
+            try { Do(gui, "buttonWriteAll_Click"); }
+            finally { Do(gui, "welrevexButtonHideTest_Click"); }
+            Assert.StartsWith("Write All Successful|", Strip(gui));
         });
     }
 

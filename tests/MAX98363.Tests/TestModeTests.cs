@@ -136,6 +136,28 @@ public class TestModeTests
     }
 
     [Fact]
+    public void SavingOverAFileThatAnotherProgramHoldsReportsTheError()
+    {
+        string file = Path.Combine(NewDir(), "held.98363");
+        File.WriteAllText(file, "");
+        ProgramWindow.Run(gui =>
+        {
+            using (new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.Read))
+            {
+                Answer(file);
+                // The file exists, so the dialog asks before overwriting it.
+                var overwrite = new Timer { Interval = 100 };
+                overwrite.Tick += (s, e) => Application.OpenForms.Cast<Form>().SelectMany(x => x.All()).OfType<Button>().FirstOrDefault(x => x.Text == "OK" && x.Visible)?.PerformClick();
+                overwrite.Start();
+                ProgramWindow.Click(gui, "saveSettingsToolStripMenuItem_Click");
+                overwrite.Dispose();
+            }
+            Assert.StartsWith("Error Saving File", gui.welrevexStatusStrip1.Items[0].Text);
+        });
+        Directory.Delete(Path.GetDirectoryName(file), true);
+    }
+
+    [Fact]
     public void ResetMenuItemShowsOnlyOnceAResetBitFieldIsSet()
     {
         ProgramWindow.Run(gui =>
