@@ -181,15 +181,13 @@ namespace EVKitGUILibrary
 
             foreach (TextBox textBox in this.textBox_Dict.Values)
             {
-                // A text box merged into controls_Dict got Validating and the mouse handlers in
-                // the loop above.
-                bool wired = this._Controls.Contains(textBox);
-                if (!wired)
-                    textBox.Validating += new System.ComponentModel.CancelEventHandler(welrevexControl_Validating);
                 textBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(textBox_Enter);
                 textBox.MouseClick += new System.Windows.Forms.MouseEventHandler(textBox_MouseClick);
-                if (wired)
+                // A text box merged into controls_Dict got Validating and the mouse handlers in
+                // the loop above.
+                if (this._Controls.Contains(textBox))
                     continue;
+                textBox.Validating += new System.ComponentModel.CancelEventHandler(welrevexControl_Validating);
                 textBox.MouseDown += welrevexControl_Clicked;
                 textBox.MouseHover += welrevexControl_MouseHover;
                 textBox.MouseEnter += welrevexControl_MouseEnter;
